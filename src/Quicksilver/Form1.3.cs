@@ -1,0 +1,1351 @@
+/*
+ * Turns edits made in this form's controls into byte writes on the shared save buffer buf. Each
+ * write lands at an offset taken from a Hero record in _heros._heros. Handlers find the target
+ * hero through the UserControlHeros children of HeroPanel: most match a record whose privateName
+ * equals a selected control's Name, and the check-box handlers parse the Name as a list index
+ * instead. The materia handlers also rely on form state (adress, currentSelectedControlM and the
+ * combo box text) to edit one slot and refresh userControlNumUpDown1. MakeFileSettings builds a
+ * sample catalog and heroes and serializes them, and buf and _heros must be filled before any
+ * other handler fires.
+ */
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Text;
+
+namespace Quicksilver
+{
+    public partial class Form1 : Form
+    {
+        /// <summary>
+        /// For every selected hero, zeroes bytes 1 to 3 of all sixteen materia slots (eight weapon,
+        /// eight armor) and leaves each slot's first byte as it was. If a slot control is current
+        /// and the combo text names a listed materia, it then reloads the numeric control from the
+        /// three bytes after adress. No loop returns early, so every selected hero is cleared, not
+        /// just the first.
+        /// </summary>
+        private void Allto0_Click(object sender, EventArgs e)
+        {
+            // The three zeroes written after each slot offset; offset + 0 is never touched because
+            // writes start at + 1.
+            byte[] barray = new byte[3] { 0, 0, 0 };
+            // Each panel child is cast to UserControlHeros and matched to a hero record by
+            // privateName == Name, and only controls whose selected flag is set are changed.
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            // A slot is treated as four bytes here: for example, a slot at offset
+                            // 200 keeps byte 200 and gets zeroes at 201, 202 and 203.
+                            buf[item2.MateriaWaponOffset_01 + 1] = barray[0];
+                            buf[item2.MateriaWaponOffset_01 + 2] = barray[1];
+                            buf[item2.MateriaWaponOffset_01 + 3] = barray[2];
+
+
+                            buf[item2.MateriaWaponOffset_02 + 1] = barray[0];
+                            buf[item2.MateriaWaponOffset_02 + 2] = barray[1];
+                            buf[item2.MateriaWaponOffset_02 + 3] = barray[2];
+
+
+                            buf[item2.MateriaWaponOffset_03 + 1] = barray[0];
+                            buf[item2.MateriaWaponOffset_03 + 2] = barray[1];
+                            buf[item2.MateriaWaponOffset_03 + 3] = barray[2];
+
+
+                            buf[item2.MateriaWaponOffset_04 + 1] = barray[0];
+                            buf[item2.MateriaWaponOffset_04 + 2] = barray[1];
+                            buf[item2.MateriaWaponOffset_04 + 3] = barray[2];
+
+
+                            buf[item2.MateriaWaponOffset_05 + 1] = barray[0];
+                            buf[item2.MateriaWaponOffset_05 + 2] = barray[1];
+                            buf[item2.MateriaWaponOffset_05 + 3] = barray[2];
+
+
+                            buf[item2.MateriaWaponOffset_06 + 1] = barray[0];
+                            buf[item2.MateriaWaponOffset_06 + 2] = barray[1];
+                            buf[item2.MateriaWaponOffset_06 + 3] = barray[2];
+
+
+                            buf[item2.MateriaWaponOffset_07 + 1] = barray[0];
+                            buf[item2.MateriaWaponOffset_07 + 2] = barray[1];
+                            buf[item2.MateriaWaponOffset_07 + 3] = barray[2];
+
+
+                            buf[item2.MateriaWaponOffset_08 + 1] = barray[0];
+                            buf[item2.MateriaWaponOffset_08 + 2] = barray[1];
+                            buf[item2.MateriaWaponOffset_08 + 3] = barray[2];
+
+
+
+
+                            // Armor slots are cleared with the same four-byte layout as the weapon
+                            // slots above.
+                            buf[item2.MateriaArmorOffset_01 + 1] = barray[0];
+                            buf[item2.MateriaArmorOffset_01 + 2] = barray[1];
+                            buf[item2.MateriaArmorOffset_01 + 3] = barray[2];
+
+
+                            buf[item2.MateriaArmorOffset_02 + 1] = barray[0];
+                            buf[item2.MateriaArmorOffset_02 + 2] = barray[1];
+                            buf[item2.MateriaArmorOffset_02 + 3] = barray[2];
+
+
+                            buf[item2.MateriaArmorOffset_03 + 1] = barray[0];
+                            buf[item2.MateriaArmorOffset_03 + 2] = barray[1];
+                            buf[item2.MateriaArmorOffset_03 + 3] = barray[2];
+
+
+                            buf[item2.MateriaArmorOffset_04 + 1] = barray[0];
+                            buf[item2.MateriaArmorOffset_04 + 2] = barray[1];
+                            buf[item2.MateriaArmorOffset_04 + 3] = barray[2];
+
+
+                            buf[item2.MateriaArmorOffset_05 + 1] = barray[0];
+                            buf[item2.MateriaArmorOffset_05 + 2] = barray[1];
+                            buf[item2.MateriaArmorOffset_05 + 3] = barray[2];
+
+
+                            buf[item2.MateriaArmorOffset_06 + 1] = barray[0];
+                            buf[item2.MateriaArmorOffset_06 + 2] = barray[1];
+                            buf[item2.MateriaArmorOffset_06 + 3] = barray[2];
+
+
+                            buf[item2.MateriaArmorOffset_07 + 1] = barray[0];
+                            buf[item2.MateriaArmorOffset_07 + 2] = barray[1];
+                            buf[item2.MateriaArmorOffset_07 + 3] = barray[2];
+
+
+                            buf[item2.MateriaArmorOffset_08 + 1] = barray[0];
+                            buf[item2.MateriaArmorOffset_08 + 2] = barray[1];
+                            buf[item2.MateriaArmorOffset_08 + 3] = barray[2];
+
+
+
+                            // The refresh runs only when a slot control is current, and adress is
+                            // form state that points at the slot on display. That slot may or may
+                            // not be one of those just cleared.
+                            if (currentSelectedControlM != null)
+                            {
+                                foreach (MateriaStruct item3 in _heros._materia)
+                                {
+                                    // The loop only confirms that the combo text is the name of a
+                                    // listed materia; item3 is not used after the match.
+                                    if (comboBoxMateria.Text == item3.Name)
+                                    {
+                                        int result = 0;
+
+                                        // Rebuilds a 24-bit number from the bytes after adress,
+                                        // with the most significant byte at adress + 3. Example:
+                                        // 0x10, 0x27, 0x00 at + 1, + 2, + 3 give 0x002710 = 10000.
+                                        byte B = (byte)buf[adress + 3];
+                                        byte M = (byte)buf[adress + 2];
+                                        byte S = (byte)buf[adress + 1];
+
+                                        result |= B << 16;
+                                        result |= M << 8;
+                                        result |= S;
+
+                                        // Three bytes reach at most 0xFFFFFF = 16777215, the top
+                                        // of the accepted range of 0 to 16777215.
+                                        if (result > -1 && result < 16777216)
+                                            userControlNumUpDown1.Value = result;
+
+                                        // break leaves only the materia loop; the hero loops go on
+                                        // to the remaining selected heroes.
+                                        break;
+                                    }
+                                }
+                            }
+
+
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Resets every slot button in both materia controls to the empty-slot picture. It then
+        /// writes 255 into the first byte of all sixteen materia slots of the first matching
+        /// selected hero and leaves bytes 1 to 3 alone, the reverse of Allto0_Click. Finally it
+        /// points the combo box at the materia whose HexValue equals buf[adress].
+        /// </summary>
+        private void RemoveAll_Click(object sender, EventArgs e)
+        {
+            // The button pictures are reset for every slot, whichever hero is selected.
+            foreach (RoundButton cB in userControlMaterias1.buttons)
+            {
+                cB.BackgroundImage = userControlMaterias1.slotEmpty;
+            }
+            foreach (RoundButton cB in userControlMaterias2.buttons)
+            {
+                cB.BackgroundImage = userControlMaterias2.slotEmpty;
+            }
+
+
+            {
+
+                // 255 is the byte stored at each slot's offset + 0 when the slot is emptied.
+                byte[] barray = new byte[1] { 255 };
+
+                foreach (var item in HeroPanel.Controls)
+                {
+                    var item1 = item as UserControlHeros;
+
+                    foreach (var item2 in _heros._heros)
+                    {
+                        if (item2.privateName == item1.Name)
+                        {
+                            if (item1.selected)
+                            {
+
+                                // Only offset + 0 of each slot changes here, so any amount held in
+                                // bytes 1 to 3 stays in the buffer.
+                                buf[item2.MateriaWaponOffset_01] = barray[0];
+
+                                buf[item2.MateriaWaponOffset_02] = barray[0];
+
+                                buf[item2.MateriaWaponOffset_03] = barray[0];
+
+                                buf[item2.MateriaWaponOffset_04] = barray[0];
+
+                                buf[item2.MateriaWaponOffset_05] = barray[0];
+
+                                buf[item2.MateriaWaponOffset_06] = barray[0];
+
+                                buf[item2.MateriaWaponOffset_07] = barray[0];
+
+                                buf[item2.MateriaWaponOffset_08] = barray[0];
+
+                                buf[item2.MateriaArmorOffset_01] = barray[0];
+
+                                buf[item2.MateriaArmorOffset_02] = barray[0];
+
+                                buf[item2.MateriaArmorOffset_03] = barray[0];
+
+                                buf[item2.MateriaArmorOffset_04] = barray[0];
+
+                                buf[item2.MateriaArmorOffset_05] = barray[0];
+
+                                buf[item2.MateriaArmorOffset_06] = barray[0];
+
+                                buf[item2.MateriaArmorOffset_07] = barray[0];
+
+                                buf[item2.MateriaArmorOffset_08] = barray[0];
+
+
+
+                                // When buf[adress] equals a materia's HexValue, the combo is set
+                                // to that name and return ends the whole handler, so later
+                                // selected heroes are not reached. With no match the hero loops
+                                // carry on.
+                                foreach (MateriaStruct item3 in _heros._materia)
+                                {
+                                    if (buf[adress] == (int)item3.HexValue)
+                                    {
+                                        comboBoxMateria.SelectedItem = item3.Name;
+                                        return;
+                                    }
+                                }
+                            }
+
+                        }
+                    }
+                }
+            }
+        }
+
+
+        /// <summary>
+        /// Auto-property with no logic. In the handlers below, a local variable also named value
+        /// hides it, so those handlers neither read nor set it.
+        /// </summary>
+        public double value { get; set; }
+
+        /// <summary>
+        /// Writes the spin box value into one byte at _StrOffset of the first selected hero. The
+        /// decimal is cast to uint, and that cast throws OverflowException for a negative value, so
+        /// the box must not go below 0. BitConverter.GetBytes returns the bytes least significant
+        /// first on the little-endian machines .NET Framework runs on. Example: 300 = 0x12C writes
+        /// 0x2C = 44, so only 0 to 255 is stored unchanged.
+        /// </summary>
+        private void numericUpDownStr_ValueChanged(object sender, EventArgs e)
+        {
+            // The handler expects to be wired to a NumericUpDown, since the cast result is used
+            // without a check.
+            NumericUpDown numericUpDown = sender as NumericUpDown;
+            var value = (uint)numericUpDown.Value;
+            byte[] barray = BitConverter.GetBytes(value);
+
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            // return after the first write means that with several heroes
+                            // selected, only the first match in panel order is updated.
+                            buf[item2._StrOffset] = barray[0];
+                            return;
+                        }
+
+                    }
+                }
+            }
+
+        }//StrOffset
+        /// <summary>
+        /// Same scheme as the Str handler, aimed at _VitOffset: the low byte of the uint value goes
+        /// to the first selected hero only.
+        /// </summary>
+        private void numericUpDownVit_ValueChanged(object sender, EventArgs e)
+        {
+
+            NumericUpDown numericUpDown = sender as NumericUpDown;
+            var value = (uint)numericUpDown.Value;
+            byte[] barray = BitConverter.GetBytes(value);
+
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._VitOffset] = barray[0];
+                            return;
+                        }
+
+                    }
+                }
+            }
+
+        }//VitOffset
+        /// <summary>
+        /// Same one-byte write as the Str handler, into _MagOffset; for example, 256 stores 0.
+        /// </summary>
+        private void numericUpDownMag_ValueChanged(object sender, EventArgs e)
+        {
+
+            NumericUpDown numericUpDown = sender as NumericUpDown;
+            var value = (uint)numericUpDown.Value;
+            byte[] barray = BitConverter.GetBytes(value);
+
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._MagOffset] = barray[0];
+                            return;
+                        }
+
+                    }
+                }
+            }
+        }//MagOffset
+        /// <summary>
+        /// Same one-byte write, into _SpirOffset, for the first matching selected hero.
+        /// </summary>
+        private void numericUpDownSpir_ValueChanged(object sender, EventArgs e)
+        {
+            NumericUpDown numericUpDown = sender as NumericUpDown;
+            var value = (uint)numericUpDown.Value;
+            byte[] barray = BitConverter.GetBytes(value);
+
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._SpirOffset] = barray[0];
+                            return;
+                        }
+
+                    }
+                }
+            }
+        }//SpirOffset
+        /// <summary>
+        /// Same one-byte write, into _DextOffset, and negative box values throw before anything is
+        /// written.
+        /// </summary>
+        private void numericUpDownDext_ValueChanged(object sender, EventArgs e)
+        {
+
+            NumericUpDown numericUpDown = sender as NumericUpDown;
+            var value = (uint)numericUpDown.Value;
+            byte[] barray = BitConverter.GetBytes(value);
+
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._DextOffset] = barray[0];
+                            return;
+                        }
+
+                    }
+                }
+            }
+        }//DextOffset
+        /// <summary>
+        /// Same one-byte write, into _LuckOffset; values above 255 keep only their low eight bits.
+        /// </summary>
+        private void numericUpDownLuck_ValueChanged(object sender, EventArgs e)
+        {
+
+            NumericUpDown numericUpDown = sender as NumericUpDown;
+            var value = (uint)numericUpDown.Value;
+            byte[] barray = BitConverter.GetBytes(value);
+
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._LuckOffset] = barray[0];
+                            return;
+                        }
+
+                    }
+                }
+            }
+        }//LuckOffset
+
+        /// <summary>
+        /// Writes the low byte of the value into _SourcesStrOffset, which is a field apart from
+        /// _StrOffset, so the two boxes edit different bytes.
+        /// </summary>
+        private void numericUpDownSourcesStr_ValueChanged(object sender, EventArgs e)
+        {
+            NumericUpDown numericUpDown = sender as NumericUpDown;
+            var value = (uint)numericUpDown.Value;
+            byte[] barray = BitConverter.GetBytes(value);
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._SourcesStrOffset] = barray[0];
+                            return;
+                        }
+
+                    }
+                }
+            }
+        }//SourcesStrOffset
+        /// <summary>
+        /// Same one-byte write, into _SourcesVitOffset of the first selected hero.
+        /// </summary>
+        private void numericUpDownSourcesVit_ValueChanged(object sender, EventArgs e)
+        {
+
+            NumericUpDown numericUpDown = sender as NumericUpDown;
+            var value = (uint)numericUpDown.Value;
+            byte[] barray = BitConverter.GetBytes(value);
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._SourcesVitOffset] = barray[0];
+                            return;
+                        }
+                    }
+                }
+            }
+
+        }//SourcesVitOffset
+        /// <summary>
+        /// Same one-byte write, into _SourcesMagOffset.
+        /// </summary>
+        private void numericUpDownSourcesMag_ValueChanged(object sender, EventArgs e)
+        {
+
+            NumericUpDown numericUpDown = sender as NumericUpDown;
+            var value = (uint)numericUpDown.Value;
+            byte[] barray = BitConverter.GetBytes(value);
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._SourcesMagOffset] = barray[0];
+                            return;
+                        }
+                    }
+                }
+            }
+
+        }//SourcesMagOffset
+        /// <summary>
+        /// Same one-byte write, into _SourcesSpirOffset.
+        /// </summary>
+        private void numericUpDownSourcesSpir_ValueChanged(object sender, EventArgs e)
+        {
+
+            NumericUpDown numericUpDown = sender as NumericUpDown;
+            var value = (uint)numericUpDown.Value;
+            byte[] barray = BitConverter.GetBytes(value);
+
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._SourcesSpirOffset] = barray[0];
+                            return;
+                        }
+                    }
+                }
+            }
+        }//SourcesSpirOffset
+        /// <summary>
+        /// Same one-byte write, into _SourcesDextOffset.
+        /// </summary>
+        private void numericUpDownSourcesDext_ValueChanged(object sender, EventArgs e)
+        {
+            NumericUpDown numericUpDown = sender as NumericUpDown;
+            var value = (uint)numericUpDown.Value;
+            byte[] barray = BitConverter.GetBytes(value);
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._SourcesDextOffset] = barray[0];
+                            return;
+                        }
+                    }
+                }
+            }
+        }//SourcesDextOffset
+        /// <summary>
+        /// Same one-byte write, into _SourcesLuckOffset.
+        /// </summary>
+        private void numericUpDownSourcesLuck_ValueChanged(object sender, EventArgs e)
+        {
+
+            NumericUpDown numericUpDown = sender as NumericUpDown;
+            var value = (uint)numericUpDown.Value;
+            byte[] barray = BitConverter.GetBytes(value);
+
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._SourcesLuckOffset] = barray[0];
+                            return;
+                        }
+                    }
+                }
+            }
+        }//SourcesLuckOffset
+
+        /// <summary>
+        /// Parses the text box with Int32.TryParse and writes the two low bytes into _HPOffset,
+        /// least significant first. A failed parse leaves value at 0, so empty or non-numeric text
+        /// writes zeroes. Examples: "9999" = 0x270F writes 0x0F then 0x27; "70000" = 0x11170 keeps
+        /// 0x1170 = 4464; "-1" writes 0xFF, 0xFF.
+        /// </summary>
+        private void textBox1_TextChanged(object sender, EventArgs e)
+        {
+            int value;
+            Int32.TryParse((string)myTextBox1.Text, out value);
+            byte[] barray = BitConverter.GetBytes(value);
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            // The low byte goes at the offset and the high byte at the offset + 1.
+                            buf[item2._HPOffset] = barray[0];
+                            buf[item2._HPOffset + 1] = barray[1];
+
+
+                            return;
+                        }
+                    }
+                }
+            }
+        }//HPOffset
+        /// <summary>
+        /// Same two-byte little-endian write as the HP box, into _BaseHPOffset, and unparsable text
+        /// stores 0.
+        /// </summary>
+        private void textBox2_TextChanged(object sender, EventArgs e)
+        {
+            int value;
+            Int32.TryParse((string)myTextBox2.Text, out value);
+            byte[] barray = BitConverter.GetBytes(value);
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._BaseHPOffset] = barray[0];
+                            buf[item2._BaseHPOffset + 1] = barray[1];
+                            return;
+                        }
+                    }
+                }
+            }
+        }//BaseHPOffset
+        /// <summary>
+        /// Same two-byte write, into _MaxHPOffset. This handler does not compare it with HP or Base
+        /// HP.
+        /// </summary>
+        private void textBoxMaxHP_TextChanged(object sender, EventArgs e)
+        {
+            int value;
+            Int32.TryParse((string)myTextBoxMaxHP.Text, out value);
+            byte[] barray = BitConverter.GetBytes(value);
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._MaxHPOffset] = barray[0];
+                            buf[item2._MaxHPOffset + 1] = barray[1];
+                            return;
+                        }
+                    }
+                }
+            }
+        }//MaxHPOffset
+
+        /// <summary>
+        /// Same two-byte write, into _MPOffset; for example, "999" gives 0xE7, 0x03.
+        /// </summary>
+        private void textBoxMP_TextChanged(object sender, EventArgs e)
+        {
+            int value;
+            Int32.TryParse((string)myTextBoxMP.Text, out value);
+            byte[] barray = BitConverter.GetBytes(value);
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._MPOffset] = barray[0];
+                            buf[item2._MPOffset + 1] = barray[1];
+                            return;
+                        }
+                    }
+                }
+            }
+        }//MPOffset
+        /// <summary>
+        /// Same two-byte write, into _BaseMPOffset.
+        /// </summary>
+        private void textBoxBaseMP_TextChanged(object sender, EventArgs e)
+        {
+            int value;
+            Int32.TryParse((string)myTextBoxBaseMP.Text, out value);
+            byte[] barray = BitConverter.GetBytes(value);
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._BaseMPOffset] = barray[0];
+                            buf[item2._BaseMPOffset + 1] = barray[1];
+                            return;
+                        }
+                    }
+                }
+            }
+        }//BaseMPOffset
+        /// <summary>
+        /// Same two-byte write, into _MaxMPOffset.
+        /// </summary>
+        private void textBoxMaxMP_TextChanged(object sender, EventArgs e)
+        {
+            int value;
+            Int32.TryParse((string)myTextBoxMaxMP.Text, out value);
+            byte[] barray = BitConverter.GetBytes(value);
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._MaxMPOffset] = barray[0];
+                            buf[item2._MaxMPOffset + 1] = barray[1];
+                            return;
+                        }
+                    }
+                }
+            }
+        }//MaxMPOffset
+
+
+        /// <summary>
+        /// Same two-byte write, into _KillsOffset, so counts wrap at 65536: "65536" stores 0, 0.
+        /// </summary>
+        private void textBoxKills_TextChanged(object sender, EventArgs e)
+        {
+            int value;
+            Int32.TryParse((string)myTextBoxKills.Text, out value);
+            byte[] barray = BitConverter.GetBytes(value);
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._KillsOffset] = barray[0];
+                            buf[item2._KillsOffset + 1] = barray[1];
+                            return;
+                        }
+                    }
+                }
+            }
+        }//KillsOffset
+
+
+        /// <summary>
+        /// Same two-byte write, into _Limit11Offset.
+        /// </summary>
+        private void textBoxLimit11_TextChanged(object sender, EventArgs e)
+        {
+            int value;
+            Int32.TryParse((string)myTextBoxLimit11.Text, out value);
+            byte[] barray = BitConverter.GetBytes(value);
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._Limit11Offset] = barray[0];
+                            buf[item2._Limit11Offset + 1] = barray[1];
+                            return;
+                        }
+                    }
+                }
+            }
+
+        }//Limit11Offset
+        /// <summary>
+        /// Same two-byte write, into _Limit21Offset.
+        /// </summary>
+        private void textBoxLimit21_TextChanged(object sender, EventArgs e)
+        {
+            int value;
+            Int32.TryParse((string)myTextBoxLimit21.Text, out value);
+            byte[] barray = BitConverter.GetBytes(value);
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._Limit21Offset] = barray[0];
+                            buf[item2._Limit21Offset + 1] = barray[1];
+                            return;
+                        }
+                    }
+                }
+            }
+
+        }//Limit21Offset
+
+        /// <summary>
+        /// Same two-byte write, into _Limit31Offset.
+        /// </summary>
+        private void textBoxLimit31_TextChanged(object sender, EventArgs e)
+        {
+            int value;
+            Int32.TryParse((string)myTextBoxLimit31.Text, out value);
+            byte[] barray = BitConverter.GetBytes(value);
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._Limit31Offset] = barray[0];
+                            buf[item2._Limit31Offset + 1] = barray[1];
+                            return;
+                        }
+                    }
+                }
+            }
+        }//Limit31Offset
+
+
+        /// <summary>
+        /// Unlike the other text boxes, writes only one byte, into _LimitlevelOffset; for example,
+        /// "300" stores 44.
+        /// </summary>
+        private void textBoxLimitlevel_TextChanged(object sender, EventArgs e)
+        {
+            int value;
+            Int32.TryParse((string)myTextBoxLimitlevel.Text, out value);
+            byte[] barray = BitConverter.GetBytes(value);
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._LimitlevelOffset] = barray[0];
+                            return;
+                        }
+                    }
+                }
+            }
+        }//LimitlevelOffset 
+
+
+
+        /// <summary>
+        /// Takes the int raised by the limit bar control and stores its low byte at _LimitBarOffset
+        /// of the first selected hero.
+        /// </summary>
+        private void userControlLimitBar1_valueChanged(int value)
+        {
+
+            byte[] barray = BitConverter.GetBytes(value);
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._LimitBarOffset] = barray[0];
+                            return;
+                        }
+                    }
+                }
+            }
+        }//LimitBarOffset
+
+
+        /// <summary>
+        /// Mirrors the track bar into the label and the progress bar, then stores the low byte at
+        /// _LevelProgressOffset. Setting progressBar1.Value outside the bar's Minimum to Maximum
+        /// throws ArgumentOutOfRangeException, so the progress bar's range must cover the track
+        /// bar's.
+        /// </summary>
+        private void trackBarLevelProgress_Scroll(object sender, EventArgs e)
+        {
+
+            labelLevelProgress.Text = trackBarLevelProgress.Value.ToString();
+
+            progressBar1.Value = trackBarLevelProgress.Value;
+
+            var value = (uint)trackBarLevelProgress.Value;
+            byte[] barray = BitConverter.GetBytes(value);
+
+
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._LevelProgressOffset] = barray[0];
+                            return;
+                        }
+                    }
+                }
+            }
+        }//LevelProgressOffset
+
+
+        /// <summary>
+        /// One-byte write of the parsed level into _LevelOffset; a failed parse stores 0.
+        /// </summary>
+        private void textBoxLevel_TextChanged(object sender, EventArgs e)
+        {
+            int value;
+            Int32.TryParse((string)myTextBoxLevel.Text, out value);
+            byte[] barray = BitConverter.GetBytes(value);
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            buf[item2._LevelOffset] = barray[0];
+                            return;
+                        }
+                    }
+                }
+            }
+        }//LevelOffset
+
+
+        /// <summary>
+        /// Fills _heros with a sample catalog and two heroes, then serializes the whole object with
+        /// Util.SerializeToXml. The method appends to the existing lists and reaches the heroes as
+        /// _heros._heros[0] and [1], so it expects the hero list to be empty on entry.
+        /// </summary>
+        private void MakeFileSettings()
+        {
+
+            for (int i = 0; i < 5; i++)
+            {
+                // The loop index is also each item's code, so the five armors, accessories and
+                // materia get HexValue 0 to 4.
+                _heros._armor.Add(new ArmorStruct() { Name = "Armor Name " + i, HexValue = (HInt32)i, MateriaCount = 4, ArmorText = "AP:x1 Spi:+35", Relationship_1 = true });
+            }
+
+            for (int i = 0; i < 5; i++)
+            {
+                _heros._accessory.Add(new Struct1() { Name = "Accessory Name " + i, HexValue = (HInt32)i, AccessoryText = "Spi:+35" });
+            }
+
+            for (int i = 0; i < 5; i++)
+            {
+                _heros._materia.Add(new MateriaStruct() { Name = "Materia Name " + i, HexValue = (HInt32)i, MateriaText = "Spi:+25", ico = "smiley_biggrin.gif" });
+            }
+
+            {
+                // Hero 1 puts weapon, armor and accessory at offsets 24, 25 and 26. Most stat
+                // offsets are 10 and the Sources offsets are 100, and fields with the same offset
+                // refer to the same byte of buf.
+                var h1 = new Hero();
+
+
+                h1.heroName = "Hero 1";
+                h1.heroIcon = "Hero Icon";
+                h1._weaponsOffset = 24;
+                h1._armorOffset = 25;
+                h1._accessoryOffset = 26;
+                h1._ExpOffset = 1000;
+                h1._ExpnextlevelOffset = 1000;
+                h1._StrOffset = 10;
+                h1._VitOffset = 10;
+                h1._MagOffset = 10;
+                h1._SpirOffset = 10;
+                h1._DextOffset = 10;
+                h1._LuckOffset = 10;
+                h1._SourcesStrOffset = 100;
+                h1._SourcesVitOffset = 100;
+                h1._SourcesMagOffset = 100;
+                h1._SourcesSpirOffset = 100;
+                h1._SourcesDextOffset = 100;
+                h1._SourcesLuckOffset = 100;
+                h1._HPOffset = 10;
+                h1._BaseHPOffset = 10;
+                h1._MaxHPOffset = 10;
+                h1._MPOffset = 10;
+                h1._BaseMPOffset = 10;
+                h1._MaxMPOffset = 10;
+                h1._KillsOffset = 10;
+                h1._Limit11Offset = 10;
+                h1._Limit21Offset = 10;
+                h1._Limit31Offset = 10;
+                h1._LimitlevelOffset = 10;
+                h1._LevelOffset = 10;
+
+
+                _heros._heros.Add(h1);
+
+                // Index 0 is the hero just added only when the list started out empty.
+                for (int i = 0; i < 5; i++)
+                {
+                    _heros._heros[0]._weapons.Add(new WeaponsStruct() { Name = "Weapons Name " + i + " Hero 1", HexValue = (HInt32)i, MateriaCount = 8, WeaponText = "AP:x1 Spi:+35 Mag:+43" });
+                }
+            }
+
+            {
+                // Hero 2 matches Hero 1 except for its name and equipment offsets 28, 29 and 30,
+                // four above Hero 1's.
+                var h2 = new Hero();
+
+
+                h2.heroName = "Hero 2";
+                h2.heroIcon = "Hero Icon";
+                h2._weaponsOffset = 28;
+                h2._armorOffset = 29;
+                h2._accessoryOffset = 30;
+                h2._ExpOffset = 1000;
+                h2._ExpnextlevelOffset = 1000;
+                h2._StrOffset = 10;
+                h2._VitOffset = 10;
+                h2._MagOffset = 10;
+                h2._SpirOffset = 10;
+                h2._DextOffset = 10;
+                h2._LuckOffset = 10;
+                h2._SourcesStrOffset = 100;
+                h2._SourcesVitOffset = 100;
+                h2._SourcesMagOffset = 100;
+                h2._SourcesSpirOffset = 100;
+                h2._SourcesDextOffset = 100;
+                h2._SourcesLuckOffset = 100;
+                h2._HPOffset = 10;
+                h2._BaseHPOffset = 10;
+                h2._MaxHPOffset = 10;
+                h2._MPOffset = 10;
+                h2._BaseMPOffset = 10;
+                h2._MaxMPOffset = 10;
+                h2._KillsOffset = 10;
+                h2._Limit11Offset = 10;
+                h2._Limit21Offset = 10;
+                h2._Limit31Offset = 10;
+                h2._LimitlevelOffset = 10;
+                h2._LevelOffset = 10;
+
+                _heros._heros.Add(h2);
+
+                for (int i = 0; i < 5; i++)
+                {
+                    _heros._heros[1]._weapons.Add(new WeaponsStruct() { Name = "Weapons Name " + i + " Hero 2", HexValue = (HInt32)i, MateriaCount = 8, WeaponText = "AP:x1 Spi:+35 Mag:+43" });
+                }
+
+                // Serialization runs once, after both heroes and their weapons exist, so the
+                // output holds the full sample set.
+                Util.SerializeToXml(_heros);
+            }
+        }
+
+
+        public EventHandler labelLevelProgress_TextChanged { get; set; }
+
+        /// <summary>
+        /// A click re-syncs the bar to the track bar, with the same range requirement as the scroll
+        /// handler.
+        /// </summary>
+        private void progressBar1_Click(object sender, EventArgs e)
+        {
+            progressBar1.Value = trackBarLevelProgress.Value;
+        }
+        
+        public object progressBar1_valueChanged { get; set; }
+
+        /// <summary>
+        /// Finds heroes by parsing the control's Name as an index into _heros._heros, so Names must
+        /// be decimal integers within the list; int.Parse throws FormatException otherwise. There
+        /// is no return, so every selected hero is updated.
+        /// </summary>
+        private void checkBoxBR_CheckedChanged(object sender, EventArgs e)
+        {
+            CheckBox checkBox = sender as CheckBox;
+
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                if (item1.selected)
+                {
+                    int heroNumber = int.Parse(item1.Name);
+                    if (checkBox.Checked)
+                    {
+                        // Only 254 (checked) or 255 (unchecked) is ever stored, whatever the byte
+                        // held before.
+                        buf[_heros._heros[heroNumber].CheckBox_BackRow_Offset] = 254;
+                    }
+                    else
+                    {
+                        buf[_heros._heros[heroNumber].CheckBox_BackRow_Offset] = 255;
+                    }
+
+                }
+            }
+
+        }//CheckBox_BackRow_Offset
+        /// <summary>
+        /// Toggles the value 32 in the Fury_and_Sadness byte by adding or subtracting it rather
+        /// than OR or AND. This acts as a bit flip only when the bit is clear before a check and
+        /// set before an uncheck. Example: 0x10 + 32 = 0x30 and 0x30 - 32 = 0x10, but 0x20 + 32 =
+        /// 0x40. The byte compound assignment wraps silently.
+        /// </summary>
+        private void checkBoxF_CheckedChanged(object sender, EventArgs e)
+        {
+            CheckBox checkBox = sender as CheckBox;
+
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+
+                if (item1.selected)
+                {
+                    int heroNumber = int.Parse(item1.Name);
+                    if (checkBox.Checked)
+                    {
+                        buf[_heros._heros[heroNumber].Fury_and_Sadness_Offset] += (32);
+                    }
+                    else
+                    {
+                        buf[_heros._heros[heroNumber].Fury_and_Sadness_Offset] -= (32);
+                    }
+                }
+            }
+
+        }//Fury_and_Sadness_Offset
+        /// <summary>
+        /// Same scheme with 16 on the same byte, so both flags can be held at once: 0x00, check S,
+        /// 0x10, check F, 0x30.
+        /// </summary>
+        private void checkBoxS_CheckedChanged(object sender, EventArgs e)
+        {
+            CheckBox checkBox = sender as CheckBox;
+
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+
+                if (item1.selected)
+                {
+                    int heroNumber = int.Parse(item1.Name);
+                    if (checkBox.Checked)
+                    {
+                        buf[_heros._heros[heroNumber].Fury_and_Sadness_Offset] += (16);
+                    }
+                    else
+                    {
+                        buf[_heros._heros[heroNumber].Fury_and_Sadness_Offset] -= (16);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reads the two bytes at Limit_Offset as a little-endian Int16, adds or subtracts the
+        /// check box's Tag, and writes both bytes back for every selected hero. The Tag must
+        /// convert to Int16, since Convert.ToInt16 throws on non-numeric or out-of-range tags. Each
+        /// box acts as a toggle when its Tag is a single bit in the opposite state.
+        /// </summary>
+        private void checkBoxLimits_CheckedChanged(object sender, EventArgs e)
+        {
+            CheckBox checkBox = sender as CheckBox;
+
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+
+                if (item1.selected)
+                {
+                    int heroNumber = int.Parse(item1.Name);
+
+                    if (checkBox.Checked)
+                    {
+                        byte[] barray2 = new byte[2] { buf[_heros._heros[heroNumber].Limit_Offset], buf[_heros._heros[heroNumber].Limit_Offset + 1] };
+
+                        // Example: bytes 0x01, 0x3F read as 0x3F01; a Tag of 2 gives 0x3F03, which
+                        // is stored as 0x03, 0x3F.
+                        var result = BitConverter.ToInt16(barray2, 0); //XX 3F
+                        var checkboxvalue = Convert.ToInt16(checkBox.Tag);
+                        result += checkboxvalue;
+                        byte[] barray1 = BitConverter.GetBytes(result);
+                        buf[_heros._heros[heroNumber].Limit_Offset] = barray1[0];
+                        buf[_heros._heros[heroNumber].Limit_Offset + 1] = barray1[1];
+                        // The label lists bytes in buffer order, low byte first, so 0x3F03 shows
+                        // as "033F".
+                        labelbuf.Text = barray1[0].ToString("X2") + barray1[1].ToString("X2");
+                    }
+                    else
+                    {
+                        byte[] barray2 = new byte[2] { buf[_heros._heros[heroNumber].Limit_Offset], buf[_heros._heros[heroNumber].Limit_Offset + 1] };
+
+                        // Int16 compound subtraction wraps in the default unchecked context:
+                        // 0x0000 minus 1 is -1, stored as 0xFF, 0xFF.
+                        Int16 result = BitConverter.ToInt16(barray2, 0); //XX 3F
+                        var checkboxvalue = Convert.ToInt16(checkBox.Tag);
+                        result -= checkboxvalue;
+                        byte[] barray1 = BitConverter.GetBytes(result);
+                        buf[_heros._heros[heroNumber].Limit_Offset] = barray1[0]; //XX
+                        buf[_heros._heros[heroNumber].Limit_Offset + 1] = barray1[1]; //3F
+                        labelbuf.Text = barray1[0].ToString("X2") + barray1[1].ToString("X2");
+                    }
+                }
+
+            }
+
+        }//Limit_Offset
+
+        /// <summary>
+        /// Edits the current materia slot at adress when a slot control is current and the combo
+        /// text names a listed materia. It reads the four bytes after adress as a little-endian
+        /// Int32, adds or subtracts the Tag, and writes back only the three low bytes. The byte at
+        /// adress + 4 is read but never written. It then stores the materia's code at adress and
+        /// refreshes the numeric control.
+        /// </summary>
+        private void checkBoxES_CheckedChanged(object sender, EventArgs e)
+        {
+            CheckBox checkBox = sender as CheckBox;
+
+            if (currentSelectedControlM != null)
+            {
+                foreach (MateriaStruct item3 in _heros._materia)
+                {
+                    if (comboBoxMateria.Text == item3.Name)
+                    {
+                        if (checkBox.Checked)
+                        {
+                            byte[] barray2 = new byte[4] { buf[adress + 1], buf[adress + 2], buf[adress + 3], buf[adress + 4] };
+                            // Example: 0x10, 0x27, 0x00, 0x00 read as 10000; a Tag of 5000 gives
+                            // 15000 = 0x3A98, stored as 0x98, 0x3A, 0x00.
+                            var result = BitConverter.ToInt32(barray2, 0);
+                            var checkboxvalue = Convert.ToInt32(checkBox.Tag);
+                            result += checkboxvalue;
+                            byte[] barray1 = BitConverter.GetBytes(result);
+                            buf[adress + 1] = barray1[0];
+                            buf[adress + 2] = barray1[1];
+                            buf[adress + 3] = barray1[2];
+                            // This label lists the most significant byte first, so 15000 shows as
+                            // "003A98", unlike the Limit label.
+                            labelbufES.Text = barray1[2].ToString("X2") + barray1[1].ToString("X2") + barray1[0].ToString("X2");
+                        }
+                        else
+                        {
+                            byte[] barray2 = new byte[4] { buf[adress + 1], buf[adress + 2], buf[adress + 3], buf[adress + 4] };
+                            Int32 result = BitConverter.ToInt32(barray2, 0);
+                            var checkboxvalue = Convert.ToInt32(checkBox.Tag);
+                            result -= checkboxvalue;
+                            byte[] barray1 = BitConverter.GetBytes(result);
+                            buf[adress + 1] = barray1[0];
+                            buf[adress + 2] = barray1[1];
+                            buf[adress + 3] = barray1[2];
+                            labelbufES.Text = barray1[2].ToString("X2") + barray1[1].ToString("X2") + barray1[0].ToString("X2");
+                        }
+                        // The code is stored after either branch, so the slot's first byte always
+                        // names the materia picked in the combo.
+                        buf[adress] = (byte)(int)item3.HexValue;
+
+                        // Same 24-bit rebuild as in Allto0_Click: 0x98, 0x3A, 0x00 at + 1 to + 3
+                        // give 15000 for the numeric control.
+                        byte B = (byte)buf[adress + 3];
+                        byte M = (byte)buf[adress + 2];
+                        byte S = (byte)buf[adress + 1];
+                        unchecked
+                        {
+
+                            int result = 0;
+
+                            
+                        result |= B << 16;
+                        result |= M << 8;
+                        result |= S;
+                        if (result > -1 && result < 16777216)
+                            userControlNumUpDown1.Value = result;
+                    }
+
+                        
+                        // return ends the handler after the first materia whose name matches the
+                        // combo text.
+                        return;
+                    }
+
+                }
+
+            }
+        }
+    }
+
+}

@@ -1,0 +1,146 @@
+/*
+ * Couples a track bar and a numeric text box into one value clamped to 0..MaxValue, raising
+ * valueChanged whenever Value is set. Slider scrolls, typing and the mouse wheel over the box all
+ * go through the Value setter, which updates both controls. The slider cannot go past 255, so
+ * larger limits show exactly only in the box.
+ */
+using System;
+using System.Windows.Forms;
+
+namespace Quicksilver
+{
+    public partial class UserControlLimitBar : UserControl
+    {
+        public delegate void MethodContainer(int value);
+
+        MethodContainer mt;
+
+        private int _value;
+
+        public int MaxValue
+        {
+            get { return _maxValue; }
+            set
+            {
+                // Only limits of 255 or less narrow the slider; above that the slider keeps its
+                // previous maximum and the text box carries the exact number.
+                if (value <= _maxTrackBar)
+                {
+                    trackBar11.Maximum = value;
+                }
+                _maxValue = value;
+            }
+        }
+
+        public int Value
+        {
+            get { return _value; }
+            set
+            {
+                // Writing textBox11.Text in any branch re-enters this setter through
+                // textBox11_TextChanged.
+                if (value > MaxValue)
+                {
+                    trackBar11.Value = _maxTrackBar;
+                    textBox11.Text = MaxValue.ToString();
+                    _value = MaxValue;
+                }
+                else if (value < 0)
+                {
+                    trackBar11.Value = 0;
+                    textBox11.Text = 0.ToString();
+                    _value = 0;
+                }
+                else
+                {
+                    // Within range but above 255, the slider is pinned at its end: 300 with
+                    // MaxValue 500 shows a full slider and 300 in the box.
+                    if (value <= _maxTrackBar)
+                    {
+                        trackBar11.Value = value;
+                    }
+                    else
+                    {
+                        trackBar11.Value = _maxTrackBar;
+                    }
+                    textBox11.Text = value.ToString();
+                    _value = value;
+                }
+                if (mt != null)
+                {
+                    mt(value);
+                }
+            }
+        }
+
+        public event MethodContainer valueChanged
+        {
+            add { mt += value; }
+            remove { mt -= value; }
+        }
+
+        /// <summary>
+        /// Limit stays at 20 until a caller sets MaxValue.
+        /// </summary>
+        int _maxValue = 20;
+        int _maxTrackBar = 255;
+
+        public UserControlLimitBar()
+        {
+            InitializeComponent();
+
+            trackBar11.Maximum = _maxTrackBar;
+            textBox11.MouseWheel += new MouseEventHandler(textBox11_MouseWheel);
+        }
+
+        /// <summary>
+        /// Wheel steps use LargeChange, 100 from the designer, and the setter clamps any overshoot.
+        /// With MaxValue 20 and Value 5, a wheel-up gives 105, which is stored as 20.
+        /// </summary>
+        void textBox11_MouseWheel(object sender, MouseEventArgs e)
+        {
+            if (e.Delta > 0 && this.Value < MaxValue)
+                this.Value += trackBar11.LargeChange;
+            else
+            {
+                this.Value -= trackBar11.LargeChange;
+            }
+        }
+
+        private void textBox11_TextChanged(object sender, EventArgs e)
+        {
+            // Emptying the box puts 0 back so int.Parse always has text; textBox11_KeyPress lets
+            // only digits and backspace be typed.
+            if (string.IsNullOrEmpty(textBox11.Text))
+            {
+                textBox11.Text = "0";
+            }
+            if (int.Parse(textBox11.Text) > MaxValue)
+            {
+                textBox11.Text = MaxValue.ToString();
+            }
+
+            Value = int.Parse(textBox11.Text);
+        }
+
+        private void textBox11_KeyDown(object sender, KeyEventArgs e)
+        {
+        }
+
+        private void textBox11_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            // 8 is the backspace character code, kept so digits can be deleted.
+            if (!char.IsDigit(e.KeyChar) && e.KeyChar != 8)
+                e.Handled = true;
+        }
+
+        private void textBox11_KeyUp(object sender, KeyEventArgs e)
+        {
+        }
+
+        private void trackBar11_Scroll(object sender, EventArgs e)
+        {
+            Value = trackBar11.Value;
+        }
+    }
+}
