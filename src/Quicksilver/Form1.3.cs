@@ -991,6 +991,55 @@ namespace Quicksilver
 
 
         /// <summary>
+        /// Writes the typed name into the 11-byte name field, as HeroNameDecode.Encode makes the
+        /// text bytes.
+        /// </summary>
+        private void textBoxName_TextChanged(object sender, EventArgs e)
+        {
+            byte[] barray = HeroNameDecode.Encode(textBoxName.Text, 11);
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            Buffer.BlockCopy(barray, 0, buf, item2.HeroName_Offset, 11);
+                            return;
+                        }
+                    }
+                }
+            }
+        }//HeroName_Offset
+
+
+        /// <summary>
+        /// Same as the name box, into the 10-byte menu name field.
+        /// </summary>
+        private void textBoxMenuName_TextChanged(object sender, EventArgs e)
+        {
+            byte[] barray = HeroNameDecode.Encode(textBoxMenuName.Text, 10);
+            foreach (var item in HeroPanel.Controls)
+            {
+                var item1 = item as UserControlHeros;
+                foreach (var item2 in _heros._heros)
+                {
+                    if (item2.privateName == item1.Name)
+                    {
+                        if (item1.selected)
+                        {
+                            Buffer.BlockCopy(barray, 0, buf, item2.HeroMenuName_Offset, 10);
+                            return;
+                        }
+                    }
+                }
+            }
+        }//HeroMenuName_Offset
+
+
+        /// <summary>
         /// Fills _heros with a sample catalog and two heroes, then serializes the whole object with
         /// Util.SerializeToXml. The method appends to the existing lists and reaches the heroes as
         /// _heros._heros[0] and [1], so it expects the hero list to be empty on entry.

@@ -26,6 +26,14 @@ namespace Quicksilver
         String[] SaveStates = new string[] { "File Saved", "Saved Again", "And Again" };
         //classes
         MainSructure _heros = new MainSructure();
+        // The opened file's bytes and path, set by buttonOpenFile_Click.
+        byte[] buf;
+        string filename;
+        // Offset of the materia slot last clicked, set by userControlMaterias1_onCount.
+        int adress;
+        Limits limits;
+        // The materia control whose slot was clicked last.
+        UserControlMaterias currentSelectedControlM;
 
         /// <summary>
         /// The order of steps matters. InitializeComponent must come first because LoadSettings
@@ -720,7 +728,8 @@ namespace Quicksilver
         }
 
         /// <summary>
-        /// Replaces the default _heros with the deserialized tables, builds the hero controls and
+        /// Replaces the default _heros with the deserialized tables, or with the sample catalog
+        /// that MakeFileSettings saves when there is no settings.xml, builds the hero controls and
         /// fills the shared combo boxes. It runs once from the constructor, before any file is
         /// opened.
         /// </summary>
@@ -729,6 +738,12 @@ namespace Quicksilver
             // Everything after this, including control names and combo contents, follows the order
             // of the lists in the XML.
             _heros =  Util.DeSerializeInXml();
+            // With no saved file yet, the sample catalog is built and saved as settings.xml.
+            if (_heros == null)
+            {
+                _heros = new MainSructure();
+                MakeFileSettings();
+            }
 
             //UC's party members
             int i = 0;

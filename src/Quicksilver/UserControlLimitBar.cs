@@ -1,6 +1,6 @@
 /*
  * Couples a track bar and a numeric text box into one value clamped to 0..MaxValue, raising
- * valueChanged whenever Value is set. Slider scrolls, typing and the mouse wheel over the box all
+ * valueChanged with that clamped value whenever Value is set. Slider scrolls, typing and the mouse wheel over the box all
  * go through the Value setter, which updates both controls. The slider cannot go past 255, so
  * larger limits show exactly only in the box.
  */
@@ -68,7 +68,7 @@ namespace Quicksilver
                 }
                 if (mt != null)
                 {
-                    mt(value);
+                    mt(_value);
                 }
             }
         }

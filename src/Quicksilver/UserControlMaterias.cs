@@ -79,7 +79,7 @@ namespace Quicksilver
         /// Always returns a new 23 by 23 bitmap. The file's picture is scaled into it when the file
         /// exists; otherwise it stays blank, so a missing image file does not throw here.
         /// </summary>
-        private Image ImageFromFile(string fileName)
+        internal static Image ImageFromFile(string fileName)
         {
             var size = 23;
             Image bitMap = new Bitmap(size, size);
