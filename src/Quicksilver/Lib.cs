@@ -30,7 +30,7 @@ namespace QuickSilver
             }
         }
 
-        public static void SetToRagdoll(this Ped p, int time)
+        public static void SetToRagdoll(this Ped p, int time = 1000)
         {
             p.CanRagdoll = true;
             unsafe
@@ -40,8 +40,8 @@ namespace QuickSilver
             }
         }
 
-        public static void SetIkTarget(this Ped ped, IkIndex index, Vector3 position, float blendInSpeed,
-            float blendOutSpeed)
+        public static void SetIkTarget(this Ped ped, IkIndex index, Vector3 position, float blendInSpeed = 8f,
+            float blendOutSpeed = 8f)
         {
             unsafe
             {
@@ -51,7 +51,7 @@ namespace QuickSilver
         }
 
         public static void ApplyForce(this Entity entity, Vector3 force, Vector3 offset, ForceType forceFlags,
-            int boneIndex, bool isDirectionRelative, bool ignoreUpVector, bool isForceRelative)
+            int boneIndex = 0, bool isDirectionRelative = false, bool ignoreUpVector = true, bool isForceRelative = true)
         {
             unsafe
             {
@@ -109,7 +109,7 @@ namespace QuickSilver
             }
         }
 
-        public static void SetPosition(this Entity entity, Vector3 position, bool clearArea)
+        public static void SetPosition(this Entity entity, Vector3 position, bool clearArea = false)
         {
             unsafe
             {
@@ -117,7 +117,7 @@ namespace QuickSilver
             }
         }
 
-        public static void SetPosition(this Entity entity, float x, float y, float z, bool clearArea)
+        public static void SetPosition(this Entity entity, float x, float y, float z, bool clearArea = false)
         {
             entity.SetPosition(new Vector3(x, y, z), clearArea);
         }

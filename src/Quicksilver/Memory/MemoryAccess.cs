@@ -17,23 +17,11 @@ namespace QuickSilver.Memory
         /// </summary>
         static unsafe readonly float* GTimescaleValues;
 
-        /// <summary>
-        /// Points to a list of weapon info.
-        /// </summary>
-        static unsafe readonly ulong* CWeaponInfoList;
-
         static unsafe MemoryAccess() {
             byte* address = FindPattern("ó\x0F\x10\x1D\0\0\0\0A¸\0\0\0\0A\x8BÐ", "xxxx????xx????xxx");
 
             address = *(int*)(address + 4) + (address + 8);
             GTimescaleValues = (float*)address;
-
-            address = FindPattern("", "xxx????xxxxxxxx");
-
-            address = *(int*)(address + 3) + (address + 7);
-            CWeaponInfoList = (ulong*)address;
-
-            FindThingy();
         }
 
         public static unsafe void FindThingy() {
@@ -97,7 +85,10 @@ namespace QuickSilver.Memory
         /// Gets a pointer to a list of weapon information, mostly define the type of weapon this is.
         /// </summary>
         public static unsafe WeaponInfoList* WeaponInfoList {
-            get { return (WeaponInfoList*)CWeaponInfoList; }
+            get {
+                byte* address = FindPattern("", "xxx????xxxxxxxx");
+                return (WeaponInfoList*)(*(int*)(address + 3) + (address + 7));
+            }
         }
     }
 }
