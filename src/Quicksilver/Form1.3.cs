@@ -996,22 +996,7 @@ namespace Quicksilver
         /// </summary>
         private void textBoxName_TextChanged(object sender, EventArgs e)
         {
-            byte[] barray = HeroNameDecode.Encode(textBoxName.Text, 11);
-            foreach (var item in HeroPanel.Controls)
-            {
-                var item1 = item as UserControlHeros;
-                foreach (var item2 in _heros._heros)
-                {
-                    if (item2.privateName == item1.Name)
-                    {
-                        if (item1.selected)
-                        {
-                            Buffer.BlockCopy(barray, 0, buf, item2.HeroName_Offset, 11);
-                            return;
-                        }
-                    }
-                }
-            }
+            WriteHeroText(HeroNameDecode.Encode(textBoxName.Text, 11), hero => hero.HeroName_Offset);
         }//HeroName_Offset
 
 
@@ -1020,7 +1005,16 @@ namespace Quicksilver
         /// </summary>
         private void textBoxMenuName_TextChanged(object sender, EventArgs e)
         {
-            byte[] barray = HeroNameDecode.Encode(textBoxMenuName.Text, 10);
+            WriteHeroText(HeroNameDecode.Encode(textBoxMenuName.Text, 10), hero => hero.HeroMenuName_Offset);
+        }//HeroMenuName_Offset
+
+
+        /// <summary>
+        /// Copies the text bytes into the first selected hero's field at the offset that
+        /// fieldOffset gives.
+        /// </summary>
+        private void WriteHeroText(byte[] barray, Func<Hero, int> fieldOffset)
+        {
             foreach (var item in HeroPanel.Controls)
             {
                 var item1 = item as UserControlHeros;
@@ -1030,13 +1024,13 @@ namespace Quicksilver
                     {
                         if (item1.selected)
                         {
-                            Buffer.BlockCopy(barray, 0, buf, item2.HeroMenuName_Offset, 10);
+                            Buffer.BlockCopy(barray, 0, buf, fieldOffset(item2), barray.Length);
                             return;
                         }
                     }
                 }
             }
-        }//HeroMenuName_Offset
+        }
 
 
         /// <summary>
