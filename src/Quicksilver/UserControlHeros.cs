@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace Quicksilver
 {
-    public partial class UserControlHeros : UserControl
+    public class UserControlHeros : UserControl
     {
         public bool selected;
 
