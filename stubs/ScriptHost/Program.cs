@@ -2,7 +2,8 @@
 // working directory (the game folder) it loads the assemblies in scripts/, creates every Script
 // subclass and raises Tick once a frame; a script whose constructor or Tick throws is aborted with
 // the exception printed, and the others go on. It also plays the shared mod menu, which lists the
-// mods registered in the AppDomain data under "ScriptCommunicator" and triggers the one chosen.
+// mods registered in the AppDomain data under "ScriptCommunicator" and triggers the one chosen,
+// unless a registered mod is "Blocked" (its own menu is open).
 // Commands, one a line on standard input: mods, open <name>, press <Control>, input <text>,
 // tick [n], quit. After each frame it prints that frame's subtitles, notifications and natives,
 // and the menu text drawn whenever it changed.
@@ -92,7 +93,7 @@ namespace ScriptHost
 
         static void Open(string name)
         {
-            if (AppDomain.CurrentDomain.GetData("ScriptCommunicator.Blocked") as bool? == true)
+            if (Registered().Any(mod => ((Hashtable)AppDomain.CurrentDomain.GetData(mod))["Blocked"] as bool? == true))
                 Console.WriteLine("the mod menu is blocked");
             else if (!Registered().Contains(name))
                 Console.WriteLine("no mod " + name);

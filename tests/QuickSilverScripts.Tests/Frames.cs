@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using GTA;
+using QuickSilver.Mivevio;
 
 namespace QuickSilver.Tests
 {
@@ -30,10 +31,22 @@ namespace QuickSilver.Tests
                 .Select(g => string.Join("  ", g.OrderBy(d => d.Key.X).Select(d => d.Value))).ToArray();
         }
 
-        /// <summary>Chooses the mod in the mod menu, as the host's "open" does.</summary>
-        public static void OpenFromModMenu(string name)
+        /// <summary>
+        /// Chooses the mod in the mod menu, as the host's "open" does; false when a registered mod
+        /// blocks the mod menu.
+        /// </summary>
+        public static bool OpenFromModMenu(string name)
         {
-            ((System.Collections.Hashtable)AppDomain.CurrentDomain.GetData(name))["Triggered"] = true;
+            var registered = (System.Collections.Generic.List<string>) AppDomain.CurrentDomain.GetData(ScriptCommunicator.RegistryKey);
+            if (registered.Any(mod => State(mod)["Blocked"] as bool? == true))
+                return false;
+            State(name)["Triggered"] = true;
+            return true;
+        }
+
+        public static System.Collections.Hashtable State(string name)
+        {
+            return (System.Collections.Hashtable) AppDomain.CurrentDomain.GetData(name);
         }
     }
 }

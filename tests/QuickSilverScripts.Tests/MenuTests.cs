@@ -19,7 +19,7 @@ namespace QuickSilver.Tests
 
             Frames.OpenFromModMenu("Galsadex Options");
             Frames.Run(options);
-            Assert.Equal(true, AppDomain.CurrentDomain.GetData(ScriptCommunicator.BlockedKey));
+            Assert.Equal(true, Frames.State("Galsadex Options")["Blocked"]);
 
             Frames.Run(options, GTA.Control.FrontendAccept);
             Assert.Equal(new[] { "SET_PED_MOTION_BLUR(" + player + ", True)" }, StandIn.Natives);
@@ -35,7 +35,7 @@ namespace QuickSilver.Tests
 
             Frames.Run(options, GTA.Control.FrontendCancel);
             Assert.Empty(Frames.Menu());
-            Assert.Equal(false, AppDomain.CurrentDomain.GetData(ScriptCommunicator.BlockedKey));
+            Assert.Equal(false, Frames.State("Galsadex Options")["Blocked"]);
         }
 
         [Fact]
@@ -71,7 +71,7 @@ namespace QuickSilver.Tests
         }
 
         [Fact]
-        public void TheCommunicatorRegistersTellsAndClearsTheChoiceAndBlocksTheModMenu()
+        public void TheCommunicatorRegistersTellsAndClearsTheChoiceAndOnlyItsOwnBlockOfTheModMenu()
         {
             var communicator = new ScriptCommunicator("Test Mod");
             communicator.Init("Test title", "Test description");
@@ -79,15 +79,20 @@ namespace QuickSilver.Tests
             Assert.Contains("Test Mod", registered);
             Assert.False(communicator.IsEventTriggered());
 
-            Frames.OpenFromModMenu("Test Mod");
+            Assert.True(Frames.OpenFromModMenu("Test Mod"));
             Assert.True(communicator.IsEventTriggered());
             communicator.ResetEvent();
             Assert.False(communicator.IsEventTriggered());
 
+            var other = new ScriptCommunicator("Other Mod");
+            other.Init("Other title", "Other description");
             communicator.BlockScriptCommunicatorModMenu();
-            Assert.Equal(true, AppDomain.CurrentDomain.GetData(ScriptCommunicator.BlockedKey));
+            other.UnblockScriptCommunicatorModMenu();
+            Assert.False(Frames.OpenFromModMenu("Other Mod"));
+            Assert.False(other.IsEventTriggered());
             communicator.UnblockScriptCommunicatorModMenu();
-            Assert.Equal(false, AppDomain.CurrentDomain.GetData(ScriptCommunicator.BlockedKey));
+            Assert.True(Frames.OpenFromModMenu("Other Mod"));
+            other.ResetEvent();
         }
     }
 }

@@ -9,13 +9,12 @@ namespace QuickSilver.Mivevio
     /// opens the one chosen. All scripts run in one process, so the link lives in the process's
     /// AppDomain data, where the mod menu reads it without a reference to this assembly:
     /// "ScriptCommunicator" holds the list of registered names, each name a Hashtable with its
-    /// "Title", "Description" and "Triggered" (the mod menu chose it), and
-    /// "ScriptCommunicator.Blocked" is true while a script's own menu keeps the mod menu shut.
+    /// "Title", "Description", "Triggered" (the mod menu chose it) and "Blocked" (true while that
+    /// script's own menu is open). The mod menu stays shut while any registered name is blocked.
     /// </summary>
     public class ScriptCommunicator
     {
         public const string RegistryKey = "ScriptCommunicator";
-        public const string BlockedKey = "ScriptCommunicator.Blocked";
 
         private readonly string _name;
 
@@ -32,7 +31,7 @@ namespace QuickSilver.Mivevio
                 domain.SetData(RegistryKey, names = new List<string>());
             if (!names.Contains(_name))
                 names.Add(_name);
-            domain.SetData(_name, new Hashtable { { "Title", title }, { "Description", description }, { "Triggered", false } });
+            domain.SetData(_name, new Hashtable { { "Title", title }, { "Description", description }, { "Triggered", false }, { "Blocked", false } });
         }
 
         public bool IsEventTriggered()
@@ -50,12 +49,19 @@ namespace QuickSilver.Mivevio
 
         public void BlockScriptCommunicatorModMenu()
         {
-            AppDomain.CurrentDomain.SetData(BlockedKey, true);
+            SetBlocked(true);
         }
 
         public void UnblockScriptCommunicatorModMenu()
         {
-            AppDomain.CurrentDomain.SetData(BlockedKey, false);
+            SetBlocked(false);
+        }
+
+        private void SetBlocked(bool blocked)
+        {
+            var state = AppDomain.CurrentDomain.GetData(_name) as Hashtable;
+            if (state != null)
+                state["Blocked"] = blocked;
         }
     }
 }
