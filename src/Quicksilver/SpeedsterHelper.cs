@@ -269,7 +269,8 @@ namespace QuickSilver
                 if (FoodModels.Contains(prop.Model))
                 {
                     currentFood = prop;
-                    ped.SetAnimationIgnoreTimescale(EatDict, EatName, AnimationFlags.UpperBodyOnly | AnimationFlags.AllowRotation);
+                    ped.SetAnimationIgnoreTimescale(EatDict, EatName,
+                        AnimationFlags.StayInEndFrame | AnimationFlags.UpperBodyOnly | AnimationFlags.AllowRotation);
                 }
                 else
                     currentProjectile = prop;
@@ -281,8 +282,15 @@ namespace QuickSilver
             return ped.IsPlayingAnimation(EatDict, EatName);
         }
 
+        /// <summary>
+        ///     Once the eat animation has played to its end, clears it and deletes the food, which is
+        ///     then null; before that the eating goes on.
+        /// </summary>
         public static void StopAmbientActions(Ped ped, ref Entity currentFood)
         {
+            if (ped.GetAnimationTime(EatDict, EatName) < 1f)
+                return;
+
             ped.Task.ClearAnimation(EatDict, EatName);
             currentFood?.Delete();
             currentFood = null;
