@@ -724,7 +724,6 @@ namespace Quicksilver
             // checkBoxBR
             // 
             this.checkBoxBR.AutoSize = true;
-            this.checkBoxBR.ThreeState = true;
             this.checkBoxBR.Location = new System.Drawing.Point(250, 338);
             this.checkBoxBR.Name = "checkBoxBR";
             this.checkBoxBR.Text = "Back row";
