@@ -42,26 +42,24 @@ namespace QuickSilver.Mivevio
 
         public void ResetEvent()
         {
-            var state = AppDomain.CurrentDomain.GetData(_name) as Hashtable;
-            if (state != null)
-                state["Triggered"] = false;
+            SetState("Triggered", false);
         }
 
         public void BlockScriptCommunicatorModMenu()
         {
-            SetBlocked(true);
+            SetState("Blocked", true);
         }
 
         public void UnblockScriptCommunicatorModMenu()
         {
-            SetBlocked(false);
+            SetState("Blocked", false);
         }
 
-        private void SetBlocked(bool blocked)
+        private void SetState(string key, bool value)
         {
             var state = AppDomain.CurrentDomain.GetData(_name) as Hashtable;
             if (state != null)
-                state["Blocked"] = blocked;
+                state[key] = value;
         }
     }
 }
