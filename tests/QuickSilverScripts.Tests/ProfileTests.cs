@@ -139,6 +139,9 @@ namespace QuickSilver.Tests
             }
             finally
             {
+                // Its menu stays open, and the tick that would close it stops the powers first,
+                // which can't run here: lift its block of the mod menu for the other tests.
+                Frames.State("Quick Silver Script")["Blocked"] = false;
                 Environment.CurrentDirectory = previous;
             }
         }
