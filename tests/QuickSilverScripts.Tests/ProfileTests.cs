@@ -141,7 +141,7 @@ namespace QuickSilver.Tests
             {
                 // Its menu stays open, and the tick that would close it stops the powers first,
                 // which can't run here: lift its block of the mod menu for the other tests.
-                Frames.State("Quick Silver Script")["Blocked"] = false;
+                new ScriptCommunicator("Quick Silver Script").UnblockScriptCommunicatorModMenu();
                 Environment.CurrentDirectory = previous;
             }
         }
