@@ -425,8 +425,8 @@ namespace Quicksilver
             {
                 return;
             }
-            // A new Font is built for every row drawn; if the named family is not installed, GDI+
-            // substitutes a default family.
+            // A new Font is built for every row drawn and disposed once the row is drawn; if the
+            // named family is not installed, GDI+ substitutes a default family.
             Font f = new Font("Comic Sans", 11);
 
             // Paints the row's normal or highlight background before the text and icon are drawn
@@ -453,6 +453,7 @@ namespace Quicksilver
             // The icon is drawn last, one pixel inside the row's left edge, so it sits over any
             // text that overlaps it.
             e.Graphics.DrawImage(_heros._materia[e.Index].icon, new Point(e.Bounds.X + 1, e.Bounds.Y));
+            f.Dispose();
 
         }
 
@@ -592,12 +593,14 @@ namespace Quicksilver
         }
 
         /// <summary>
-        /// Shows the about dialog modally; this form does not respond until the dialog is closed.
+        /// Shows the about dialog modally; this form does not respond until the dialog is closed,
+        /// and the dialog is disposed then.
         /// </summary>
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             AboutBox box = new AboutBox();
             box.ShowDialog();
+            box.Dispose();
         }
 
         /// <summary>

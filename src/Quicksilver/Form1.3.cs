@@ -1203,10 +1203,9 @@ namespace Quicksilver
 
         }//CheckBox_BackRow_Offset
         /// <summary>
-        /// Toggles the value 32 in the Fury_and_Sadness byte by adding or subtracting it rather
-        /// than OR or AND. This acts as a bit flip only when the bit is clear before a check and
-        /// set before an uncheck. Example: 0x10 + 32 = 0x30 and 0x30 - 32 = 0x10, but 0x20 + 32 =
-        /// 0x40. The byte compound assignment wraps silently.
+        /// Sets or clears the bit 32 in the Fury_and_Sadness byte of every selected hero and leaves
+        /// the other bits. Example: 0x10 becomes 0x30 on a check and 0x10 again on an uncheck, and
+        /// 0x20 stays 0x20 on a check.
         /// </summary>
         private void checkBoxF_CheckedChanged(object sender, EventArgs e)
         {
@@ -1221,11 +1220,11 @@ namespace Quicksilver
                     int heroNumber = int.Parse(item1.Name);
                     if (checkBox.Checked)
                     {
-                        buf[_heros._heros[heroNumber].Fury_and_Sadness_Offset] += (32);
+                        buf[_heros._heros[heroNumber].Fury_and_Sadness_Offset] |= (32);
                     }
                     else
                     {
-                        buf[_heros._heros[heroNumber].Fury_and_Sadness_Offset] -= (32);
+                        buf[_heros._heros[heroNumber].Fury_and_Sadness_Offset] &= unchecked((byte)~32);
                     }
                 }
             }
@@ -1248,21 +1247,21 @@ namespace Quicksilver
                     int heroNumber = int.Parse(item1.Name);
                     if (checkBox.Checked)
                     {
-                        buf[_heros._heros[heroNumber].Fury_and_Sadness_Offset] += (16);
+                        buf[_heros._heros[heroNumber].Fury_and_Sadness_Offset] |= (16);
                     }
                     else
                     {
-                        buf[_heros._heros[heroNumber].Fury_and_Sadness_Offset] -= (16);
+                        buf[_heros._heros[heroNumber].Fury_and_Sadness_Offset] &= unchecked((byte)~16);
                     }
                 }
             }
         }
 
         /// <summary>
-        /// Reads the two bytes at Limit_Offset as a little-endian Int16, adds or subtracts the
-        /// check box's Tag, and writes both bytes back for every selected hero. The Tag must
-        /// convert to Int16, since Convert.ToInt16 throws on non-numeric or out-of-range tags. Each
-        /// box acts as a toggle when its Tag is a single bit in the opposite state.
+        /// Reads the two bytes at Limit_Offset as a little-endian Int16, sets or clears the check
+        /// box's Tag bits, and writes both bytes back for every selected hero. The Tag must
+        /// convert to Int16, since Convert.ToInt16 throws on non-numeric or out-of-range tags. The
+        /// other bits stay as they are.
         /// </summary>
         private void checkBoxLimits_CheckedChanged(object sender, EventArgs e)
         {
@@ -1284,7 +1283,7 @@ namespace Quicksilver
                         // is stored as 0x03, 0x3F.
                         var result = BitConverter.ToInt16(barray2, 0); //XX 3F
                         var checkboxvalue = Convert.ToInt16(checkBox.Tag);
-                        result += checkboxvalue;
+                        result |= checkboxvalue;
                         byte[] barray1 = BitConverter.GetBytes(result);
                         buf[_heros._heros[heroNumber].Limit_Offset] = barray1[0];
                         buf[_heros._heros[heroNumber].Limit_Offset + 1] = barray1[1];
@@ -1296,11 +1295,10 @@ namespace Quicksilver
                     {
                         byte[] barray2 = new byte[2] { buf[_heros._heros[heroNumber].Limit_Offset], buf[_heros._heros[heroNumber].Limit_Offset + 1] };
 
-                        // Int16 compound subtraction wraps in the default unchecked context:
-                        // 0x0000 minus 1 is -1, stored as 0xFF, 0xFF.
+                        // Clearing a bit that is already clear leaves both bytes as they are.
                         Int16 result = BitConverter.ToInt16(barray2, 0); //XX 3F
                         var checkboxvalue = Convert.ToInt16(checkBox.Tag);
-                        result -= checkboxvalue;
+                        result &= (Int16)~checkboxvalue;
                         byte[] barray1 = BitConverter.GetBytes(result);
                         buf[_heros._heros[heroNumber].Limit_Offset] = barray1[0]; //XX
                         buf[_heros._heros[heroNumber].Limit_Offset + 1] = barray1[1]; //3F
@@ -1315,7 +1313,7 @@ namespace Quicksilver
         /// <summary>
         /// Edits the current materia slot at adress when a slot control is current and the combo
         /// text names a listed materia. It reads the four bytes after adress as a little-endian
-        /// Int32, adds or subtracts the Tag, and writes back only the three low bytes. The byte at
+        /// Int32, sets or clears the Tag's bit, and writes back only the three low bytes. The byte at
         /// adress + 4 is read but never written. It then stores the materia's code at adress and
         /// refreshes the numeric control.
         /// </summary>
@@ -1332,17 +1330,17 @@ namespace Quicksilver
                         if (checkBox.Checked)
                         {
                             byte[] barray2 = new byte[4] { buf[adress + 1], buf[adress + 2], buf[adress + 3], buf[adress + 4] };
-                            // Example: 0x10, 0x27, 0x00, 0x00 read as 10000; a Tag of 5000 gives
-                            // 15000 = 0x3A98, stored as 0x98, 0x3A, 0x00.
+                            // Example: 0x10, 0x27, 0x00, 0x00 read as 10000; a Tag of 4096 gives
+                            // 14096 = 0x3710, stored as 0x10, 0x37, 0x00.
                             var result = BitConverter.ToInt32(barray2, 0);
                             var checkboxvalue = Convert.ToInt32(checkBox.Tag);
-                            result += checkboxvalue;
+                            result |= checkboxvalue;
                             byte[] barray1 = BitConverter.GetBytes(result);
                             buf[adress + 1] = barray1[0];
                             buf[adress + 2] = barray1[1];
                             buf[adress + 3] = barray1[2];
-                            // This label lists the most significant byte first, so 15000 shows as
-                            // "003A98", unlike the Limit label.
+                            // This label lists the most significant byte first, so 14096 shows as
+                            // "003710", unlike the Limit label.
                             labelbufES.Text = barray1[2].ToString("X2") + barray1[1].ToString("X2") + barray1[0].ToString("X2");
                         }
                         else
@@ -1350,7 +1348,7 @@ namespace Quicksilver
                             byte[] barray2 = new byte[4] { buf[adress + 1], buf[adress + 2], buf[adress + 3], buf[adress + 4] };
                             Int32 result = BitConverter.ToInt32(barray2, 0);
                             var checkboxvalue = Convert.ToInt32(checkBox.Tag);
-                            result -= checkboxvalue;
+                            result &= ~checkboxvalue;
                             byte[] barray1 = BitConverter.GetBytes(result);
                             buf[adress + 1] = barray1[0];
                             buf[adress + 2] = barray1[1];
@@ -1361,8 +1359,8 @@ namespace Quicksilver
                         // names the materia picked in the combo.
                         buf[adress] = (byte)(int)item3.HexValue;
 
-                        // Same 24-bit rebuild as in Allto0_Click: 0x98, 0x3A, 0x00 at + 1 to + 3
-                        // give 15000 for the numeric control.
+                        // Same 24-bit rebuild as in Allto0_Click: 0x10, 0x37, 0x00 at + 1 to + 3
+                        // give 14096 for the numeric control.
                         byte B = (byte)buf[adress + 3];
                         byte M = (byte)buf[adress + 2];
                         byte S = (byte)buf[adress + 1];

@@ -5,6 +5,7 @@
  * larger limits show exactly only in the box.
  */
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Quicksilver
@@ -22,11 +23,15 @@ namespace Quicksilver
             get { return _maxValue; }
             set
             {
-                // Only limits of 255 or less narrow the slider; above that the slider keeps its
-                // previous maximum and the text box carries the exact number.
+                // Limits of 255 or less narrow the slider to the limit; above that the slider ends
+                // at 255 and the text box carries the exact number.
                 if (value <= _maxTrackBar)
                 {
                     trackBar11.Maximum = value;
+                }
+                else
+                {
+                    trackBar11.Maximum = _maxTrackBar;
                 }
                 _maxValue = value;
             }
@@ -41,7 +46,7 @@ namespace Quicksilver
                 // textBox11_TextChanged.
                 if (value > MaxValue)
                 {
-                    trackBar11.Value = _maxTrackBar;
+                    trackBar11.Value = trackBar11.Maximum;
                     textBox11.Text = MaxValue.ToString();
                     _value = MaxValue;
                 }
@@ -95,13 +100,14 @@ namespace Quicksilver
 
         /// <summary>
         /// Wheel steps use LargeChange, 100 from the designer, and the setter clamps any overshoot.
-        /// With MaxValue 20 and Value 5, a wheel-up gives 105, which is stored as 20.
+        /// With MaxValue 20 and Value 5, a wheel-up gives 105, which is stored as 20. A wheel-up at
+        /// the limit leaves the value.
         /// </summary>
         void textBox11_MouseWheel(object sender, MouseEventArgs e)
         {
             if (e.Delta > 0 && this.Value < MaxValue)
                 this.Value += trackBar11.LargeChange;
-            else
+            else if (e.Delta < 0)
             {
                 this.Value -= trackBar11.LargeChange;
             }
@@ -109,18 +115,24 @@ namespace Quicksilver
 
         private void textBox11_TextChanged(object sender, EventArgs e)
         {
-            // Emptying the box puts 0 back so int.Parse always has text; textBox11_KeyPress lets
-            // only digits and backspace be typed.
+            // Emptying the box puts 0 back; textBox11_KeyPress lets only digits and backspace be
+            // typed, but pasted text can be anything.
             if (string.IsNullOrEmpty(textBox11.Text))
             {
                 textBox11.Text = "0";
             }
-            if (int.Parse(textBox11.Text) > MaxValue)
+            int typed;
+            if (!int.TryParse(textBox11.Text, out typed))
+            {
+                // Digits past an int's range are above any limit; other text counts as 0.
+                typed = textBox11.Text.All(char.IsDigit) ? MaxValue : 0;
+            }
+            if (typed > MaxValue)
             {
                 textBox11.Text = MaxValue.ToString();
             }
 
-            Value = int.Parse(textBox11.Text);
+            Value = typed;
         }
 
         private void textBox11_KeyDown(object sender, KeyEventArgs e)

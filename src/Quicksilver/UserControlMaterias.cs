@@ -93,6 +93,7 @@ namespace Quicksilver
                     g.InterpolationMode = InterpolationMode.HighQualityBicubic;
                     g.DrawImage(source, 0, 0, size, size);
                     g.Dispose();
+                    source.Dispose();
                 }
             }
             return bitMap;
@@ -292,7 +293,7 @@ namespace Quicksilver
                 int d = x - c;
                 if (d > 0)
                 {
-                    for (int i = 0; i < d; i++)
+                    for (int i = 0; i <= d; i++)
                     {
                         var newX = i + c;
                         p.Location = new Point(newX, y);
@@ -305,7 +306,7 @@ namespace Quicksilver
                     // When moving left, d is made positive and Math.Abs(i - c) counts down from c,
                     // one pixel per step.
                     d = Math.Abs(d);
-                    for (int i = 0; i < d; i++)
+                    for (int i = 0; i <= d; i++)
                     {
                         var newX = Math.Abs(i - c);
                         p.Location = new Point(newX, y);

@@ -169,6 +169,15 @@ namespace Quicksilver.Tests
                 Assert.Equal(255, editor.Save()[49]);
                 Assert.Equal("255", box.Text);
 
+                // At the limit a wheel-up keeps it; digits past an int's range mean the limit, and
+                // pasted text that is no number counts as 0.
+                EditorDriver.Raise(box, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
+                Assert.Equal(255, editor.Save()[49]);
+                box.Text = "99999999999";
+                Assert.Equal(255, editor.Save()[49]);
+                box.Text = "2x";
+                Assert.Equal(0, editor.Save()[49]);
+
                 var letter = new KeyPressEventArgs('x');
                 EditorDriver.Raise(box, "OnKeyPress", letter);
                 Assert.True(letter.Handled);

@@ -95,5 +95,22 @@ namespace Quicksilver.Tests
             Assert.Equal(255, raised);
             Assert.Equal(255, bar.Value);
         }
+
+        [Fact]
+        public void TheLimitBarsSliderEndsAtTheLimitOrAt255()
+        {
+            var bar = new UserControlLimitBar { MaxValue = 20 };
+            var slider = (TrackBar)bar.Controls.Find("trackBar11", false)[0];
+
+            bar.Value = 105;
+            Assert.Equal(20, bar.Value);
+            Assert.Equal(20, slider.Value);
+
+            bar.MaxValue = 500;
+            bar.Value = 100;
+            Assert.Equal(100, slider.Value);
+            bar.Value = 300;
+            Assert.Equal(255, slider.Value);
+        }
     }
 }
