@@ -235,7 +235,7 @@ namespace QuickSilver
             if (_stuckCheckInterval <
                 (PlayerController.IsInSlowMotion ? StuckCheckIntervalSloMo : StuckCheckInterval)) return;
 
-            _stuckCheckInterval = StuckCheckInterval;
+            _stuckCheckInterval = 0f;
             _lastPosition = _ped.Position;
         }
 

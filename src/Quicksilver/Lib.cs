@@ -113,7 +113,7 @@ namespace QuickSilver
         {
             unsafe
             {
-                Function.Call(Hash.SET_ENTITY_COORDS, entity.Handle, position.X, position.Y, position.Z, clearArea);
+                Function.Call(Hash.SET_ENTITY_COORDS, entity.Handle, position.X, position.Y, position.Z, false, false, false, clearArea);
             }
         }
 

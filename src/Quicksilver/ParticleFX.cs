@@ -51,7 +51,7 @@ namespace QuickSilver
             {
                 unsafe
                 {
-                    Function.Call(Hash.SET_PARTICLE_FX_LOOPED_COLOUR, Handle, value.R, value.G, value.B);
+                    Function.Call(Hash.SET_PARTICLE_FX_LOOPED_COLOUR, Handle, value.R / 255f, value.G / 255f, value.B / 255f);
                 }
             }
         }

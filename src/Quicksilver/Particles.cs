@@ -61,10 +61,10 @@ namespace QuickSilver
                 float alpha, float scale = 1.0f, bool xAxis = false, bool yAxis = false, bool zAxis = false)
         {
             SetAssetNextCall(asset);
+            Function.Call(Hash.SET_PARTICLE_FX_NON_LOOPED_COLOUR, color.R / 255f, color.G / 255f, color.B / 255f);
+            Function.Call(Hash.SET_PARTICLE_FX_NON_LOOPED_ALPHA, alpha);
             var handle = Function.Call<int>(Hash.START_PARTICLE_FX_NON_LOOPED_AT_COORD, name, position.X, position.Y,
                 position.Z, rotation.X, rotation.Y, rotation.Z, scale, xAxis, yAxis, zAxis);
-            Function.Call(Hash.SET_PARTICLE_FX_NON_LOOPED_COLOUR, color.R, color.G, color.B);
-            Function.Call(Hash.SET_PARTICLE_FX_NON_LOOPED_ALPHA, alpha);
             var particle = new ParticleFx(handle, asset, name, position, rotation, color, alpha);
 
             return particle;
@@ -117,10 +117,10 @@ namespace QuickSilver
         {
             SetAssetNextCall(asset);
             var boneIndex = ped.GetBoneIndex(bone);
+            Function.Call(Hash.SET_PARTICLE_FX_NON_LOOPED_COLOUR, color.R / 255f, color.G / 255f, color.B / 255f);
+            Function.Call(Hash.SET_PARTICLE_FX_NON_LOOPED_ALPHA, alpha);
             var handle = Function.Call<int>(Hash.START_PARTICLE_FX_NON_LOOPED_ON_PED_BONE, name, ped.Handle, offset.X,
                 offset.Y, offset.Z, rotation.X, rotation.Y, rotation.Z, boneIndex, scale, xAxis, yAxis, zAxis);
-            Function.Call(Hash.SET_PARTICLE_FX_NON_LOOPED_COLOUR, color.R, color.G, color.B);
-            Function.Call(Hash.SET_PARTICLE_FX_NON_LOOPED_ALPHA, alpha);
             var particle = new ParticleFx(handle, asset, name, offset, rotation, color, alpha);
 
             return particle;
@@ -168,10 +168,10 @@ namespace QuickSilver
             bool zAxis = false)
         {
             SetAssetNextCall(asset);
+            Function.Call(Hash.SET_PARTICLE_FX_NON_LOOPED_COLOUR, color.R / 255f, color.G / 255f, color.B / 255f);
+            Function.Call(Hash.SET_PARTICLE_FX_NON_LOOPED_ALPHA, alpha);
             var handle = Function.Call<int>(Hash.START_PARTICLE_FX_NON_LOOPED_ON_ENTITY, name, entity.Handle, offset.X,
                 offset.Y, offset.Z, rotation.X, rotation.Y, rotation.Z, scale, xAxis, yAxis, zAxis);
-            Function.Call(Hash.SET_PARTICLE_FX_NON_LOOPED_COLOUR, color.R, color.G, color.B);
-            Function.Call(Hash.SET_PARTICLE_FX_NON_LOOPED_ALPHA, alpha);
             var particle = new ParticleFx(handle, asset, name, offset, rotation, color, alpha);
 
             return particle;

@@ -130,7 +130,7 @@ namespace QuickSilver
                                 var minVelocity = 50 / MemoryAccess.TimeScale;
 
                                 if (speed < minVelocity)
-                                    velocity *= minVelocity / speed;
+                                    velocity = Vector3.Reflect(PlayerCharacter.ForwardVector, dir) * minVelocity;
 
                                 PlayerCharacter.Velocity = velocity;
                             }
@@ -667,6 +667,7 @@ namespace QuickSilver
 
         public void Stop()
         {
+            ResetTimeScale();
             MemoryAccess.TimeScale = 1;
 
             _currentProjectile?.Delete();

@@ -170,11 +170,17 @@ namespace QuickSilver.Tests
         public void AMissingOrUnreadableValueKeepsItsDefault()
         {
             File.WriteAllText(path, "[Settings]\nspeed_multiplier = fast\nuse_sonic_boom = maybe\n");
-            var profile = new QuickSilverProfile(path);
-            profile.Init();
+            var menu = ProfileMenu();
+            var profile = menu.Item1;
             Assert.Equal(1f, profile.SpeedMultiplier);
             Assert.True(profile.UseSonicBoom);
             Assert.Equal(0.02f, profile.MinimumTimescale);
+
+            // With no skin in the file, the skin item still takes typed input.
+            var down = GTA.Control.FrontendDown;
+            StandIn.Input("sprinter");
+            Press(menu.Item2, GTA.Control.FrontendAccept, GTA.Control.FrontendAccept, down, down, down, down, down, GTA.Control.FrontendAccept);
+            Assert.Contains("> Skin  \"sprinter\"", Frames.Menu());
 
             Assert.False(new QuickSilverProfile(Path.Combine(directory, "none.ini")).Read());
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using GTA;
 using GTA.Math;
@@ -179,8 +180,46 @@ namespace QuickSilver.Tests
             Assert.Equal(270f, ped.Heading, 2);
             Assert.Equal(0f, ped.Velocity.X);
             Assert.Equal(0f, ped.Velocity.Y);
-            Assert.Contains("SET_ENTITY_COORDS(" + ped.Handle + ", 0, 0, 0, False)", StandIn.Natives);
+            Assert.Contains("SET_ENTITY_COORDS(" + ped.Handle + ", 0, 0, 0, False, False, False, False)", StandIn.Natives);
             Assert.Contains("SET_PED_MOTION_BLUR(" + ped + ", True)", StandIn.Natives);
+        }
+
+        [Fact]
+        public void AnAiSpeedsterFarFromItsTargetWarpsThereOnlyWhenItIsStuck()
+        {
+            var ped = new Ped(new Vector3(0, 0, 10));
+            var ai = new AiController(ped);
+            var target = new Vector3(200, 0, 10);
+            Func<bool> warped = () => StandIn.Natives.Any(n => n.StartsWith("SET_ENTITY_COORDS(" + ped.Handle + ", 200, "));
+
+            // Running half a metre a frame for over 2.5 s is no sign of being stuck.
+            for (var frame = 0; frame < 100; frame++)
+            {
+                ped.Position += new Vector3(0.5f, 0, 0);
+                Frames.Run(() => ai.Update(target));
+                Assert.False(warped(), "warped in frame " + frame);
+            }
+            // Standing still that long is.
+            for (var frame = 0; frame < 100 && !warped(); frame++)
+                Frames.Run(() => ai.Update(target));
+            Assert.True(warped());
+        }
+
+        [Fact]
+        public void AnEffectsColourIsGivenInSharesOfOneAndBeforeTheOneShotEffectStarts()
+        {
+            var colour = Color.FromArgb(255, 0, 51);
+            Particles.StartParticleFxNonLoopedAtCoord(Particles.CoreFx, "boom", Vector3.Zero, Vector3.Zero, colour, 0.5f);
+            player.StartParticleFxNonLoopedOnBone(Particles.CoreFx, "boom", Bone.SKEL_Head, Vector3.Zero, Vector3.Zero, colour, 0.5f);
+            player.StartParticleNonLooped(Particles.CoreFx, "boom", Vector3.Zero, Vector3.Zero, colour, 0.5f);
+
+            var starts = Enumerable.Range(0, StandIn.Natives.Count).Where(i => StandIn.Natives[i].StartsWith("START_PARTICLE_FX_NON_LOOPED")).ToList();
+            Assert.Equal(3, starts.Count);
+            Assert.All(starts, i => Assert.Equal(new[] { "SET_PARTICLE_FX_NON_LOOPED_COLOUR(1, 0, 0.2)", "SET_PARTICLE_FX_NON_LOOPED_ALPHA(0.5)" },
+                StandIn.Natives.Skip(i - 2).Take(2)));
+
+            new ParticleFxLooped(7, Particles.CoreFx, "trail", Vector3.Zero, Vector3.Zero).BaseColor = colour;
+            Assert.Equal("SET_PARTICLE_FX_LOOPED_COLOUR(7, 1, 0, 0.2)", StandIn.Natives.Last());
         }
     }
 }

@@ -180,7 +180,7 @@ namespace QuickSilver.Galsadex
                             if (!(selectedItem == item))
                                 return;
 
-                            var input = Game.GetUserInput(property.GetValue(this).ToString(), 999);
+                            var input = Game.GetUserInput(Convert.ToString(property.GetValue(this)), 999);
                             if (string.IsNullOrEmpty(input))
                                 return;
 
@@ -263,7 +263,8 @@ namespace QuickSilver.Galsadex
                     ProfileActivated(this, null, this);
                 }
                 else if (item == activatePowersButton2) {
-                    Game.Player.ChangeModel(Skin);
+                    if (!string.IsNullOrEmpty(Skin))
+                        Game.Player.ChangeModel(Skin);
                     LocalUser = Game.Player.Character;
                     ProfileActivated(this, null, this);
                 }
