@@ -36,9 +36,9 @@ namespace Quicksilver
             this.labelLevelProgress = new System.Windows.Forms.Label();
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
             this.label7 = new System.Windows.Forms.Label();
-            this.myTextBox1 = new Quicksilver.MyTextBox();
+            this.myTextBoxHP = new Quicksilver.MyTextBox();
             this.label8 = new System.Windows.Forms.Label();
-            this.myTextBox2 = new Quicksilver.MyTextBox();
+            this.myTextBoxBaseHP = new Quicksilver.MyTextBox();
             this.label9 = new System.Windows.Forms.Label();
             this.myTextBoxMaxHP = new Quicksilver.MyTextBox();
             this.label10 = new System.Windows.Forms.Label();
@@ -229,9 +229,9 @@ namespace Quicksilver
             this.groupBox1.Controls.Add(this.labelLevelProgress);
             this.groupBox1.Controls.Add(this.progressBar1);
             this.groupBox1.Controls.Add(this.label7);
-            this.groupBox1.Controls.Add(this.myTextBox1);
+            this.groupBox1.Controls.Add(this.myTextBoxHP);
             this.groupBox1.Controls.Add(this.label8);
-            this.groupBox1.Controls.Add(this.myTextBox2);
+            this.groupBox1.Controls.Add(this.myTextBoxBaseHP);
             this.groupBox1.Controls.Add(this.label9);
             this.groupBox1.Controls.Add(this.myTextBoxMaxHP);
             this.groupBox1.Controls.Add(this.label10);
@@ -402,12 +402,12 @@ namespace Quicksilver
             this.label7.Name = "label7";
             this.label7.Text = "HP";
             // 
-            // myTextBox1
+            // myTextBoxHP
             // 
-            this.myTextBox1.Location = new System.Drawing.Point(110, 202);
-            this.myTextBox1.Name = "myTextBox1";
-            this.myTextBox1.Size = new System.Drawing.Size(70, 20);
-            this.myTextBox1.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
+            this.myTextBoxHP.Location = new System.Drawing.Point(110, 202);
+            this.myTextBoxHP.Name = "myTextBoxHP";
+            this.myTextBoxHP.Size = new System.Drawing.Size(70, 20);
+            this.myTextBoxHP.TextChanged += new System.EventHandler(this.textBoxHP_TextChanged);
             // 
             // label8
             // 
@@ -416,12 +416,12 @@ namespace Quicksilver
             this.label8.Name = "label8";
             this.label8.Text = "Base HP";
             // 
-            // myTextBox2
+            // myTextBoxBaseHP
             // 
-            this.myTextBox2.Location = new System.Drawing.Point(110, 228);
-            this.myTextBox2.Name = "myTextBox2";
-            this.myTextBox2.Size = new System.Drawing.Size(70, 20);
-            this.myTextBox2.TextChanged += new System.EventHandler(this.textBox2_TextChanged);
+            this.myTextBoxBaseHP.Location = new System.Drawing.Point(110, 228);
+            this.myTextBoxBaseHP.Name = "myTextBoxBaseHP";
+            this.myTextBoxBaseHP.Size = new System.Drawing.Size(70, 20);
+            this.myTextBoxBaseHP.TextChanged += new System.EventHandler(this.textBoxBaseHP_TextChanged);
             // 
             // label9
             // 
@@ -1463,9 +1463,9 @@ namespace Quicksilver
         private System.Windows.Forms.Label labelLevelProgress;
         private System.Windows.Forms.ProgressBar progressBar1;
         private System.Windows.Forms.Label label7;
-        private Quicksilver.MyTextBox myTextBox1;
+        private Quicksilver.MyTextBox myTextBoxHP;
         private System.Windows.Forms.Label label8;
-        private Quicksilver.MyTextBox myTextBox2;
+        private Quicksilver.MyTextBox myTextBoxBaseHP;
         private System.Windows.Forms.Label label9;
         private Quicksilver.MyTextBox myTextBoxMaxHP;
         private System.Windows.Forms.Label label10;

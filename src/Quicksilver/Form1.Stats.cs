@@ -613,10 +613,10 @@ namespace Quicksilver
         /// writes zeroes. Examples: "9999" = 0x270F writes 0x0F then 0x27; "70000" = 0x11170 keeps
         /// 0x1170 = 4464; "-1" writes 0xFF, 0xFF.
         /// </summary>
-        private void textBox1_TextChanged(object sender, EventArgs e)
+        private void textBoxHP_TextChanged(object sender, EventArgs e)
         {
             int value;
-            Int32.TryParse((string)myTextBox1.Text, out value);
+            Int32.TryParse((string)myTextBoxHP.Text, out value);
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
@@ -642,10 +642,10 @@ namespace Quicksilver
         /// Same two-byte little-endian write as the HP box, into _BaseHPOffset, and unparsable text
         /// stores 0.
         /// </summary>
-        private void textBox2_TextChanged(object sender, EventArgs e)
+        private void textBoxBaseHP_TextChanged(object sender, EventArgs e)
         {
             int value;
-            Int32.TryParse((string)myTextBox2.Text, out value);
+            Int32.TryParse((string)myTextBoxBaseHP.Text, out value);
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {

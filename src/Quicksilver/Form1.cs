@@ -376,20 +376,20 @@ namespace Quicksilver
                         
                         //HP
                         //HP is a 2 byte value, so we read 2 starting at the byte
-                        myTextBox1.TextChanged -= new System.EventHandler(this.textBox1_TextChanged);
+                        myTextBoxHP.TextChanged -= new System.EventHandler(this.textBoxHP_TextChanged);
                         // Two bytes, least significant first. For example, bytes 0x10 0x27 give
                         // 0x2710, which is 10000.
-                        myTextBox1.Text = GetNum(hero._HPOffset, 2).ToString();
-                        myTextBox1.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
+                        myTextBoxHP.Text = GetNum(hero._HPOffset, 2).ToString();
+                        myTextBoxHP.TextChanged += new System.EventHandler(this.textBoxHP_TextChanged);
 
 
                         //BaseHp
                         //BaseHp is a 2 byte value, so we read 2 starting at the byte
-                        myTextBox2.TextChanged -= new System.EventHandler(this.textBox2_TextChanged);
+                        myTextBoxBaseHP.TextChanged -= new System.EventHandler(this.textBoxBaseHP_TextChanged);
                         // BaseHP uses its own two-byte field, separate from current and maximum
                         // HP.
-                        myTextBox2.Text = GetNum(hero._BaseHPOffset, 2).ToString();
-                        myTextBox2.TextChanged += new System.EventHandler(this.textBox2_TextChanged);
+                        myTextBoxBaseHP.Text = GetNum(hero._BaseHPOffset, 2).ToString();
+                        myTextBoxBaseHP.TextChanged += new System.EventHandler(this.textBoxBaseHP_TextChanged);
 
 
                         //MaxHP

@@ -47,7 +47,7 @@ namespace Quicksilver.Tests
                 Assert.Equal("Character 1", editor.Get<ComboBox>("comboBoxCharacterID").Text);
                 Assert.Equal(123456m, editor.Get<NumericUpDown>("numericUpDownExp").Value);
                 Assert.Equal(50m, editor.Get<NumericUpDown>("numericUpDownStr").Value);
-                Assert.Equal("1234", editor.Get<MyTextBox>("myTextBox1").Text);
+                Assert.Equal("1234", editor.Get<MyTextBox>("myTextBoxHP").Text);
                 Assert.Equal("Cloud", editor.Get<TextBox>("textBoxName").Text);
                 Assert.Equal("Cl", editor.Get<TextBox>("textBoxMenuName").Text);
                 Assert.Equal(CheckState.Checked, editor.Get<CheckBox>("checkBoxBR").CheckState);
@@ -108,7 +108,7 @@ namespace Quicksilver.Tests
             using (var editor = new EditorDriver(EditorDriver.Catalog()))
             {
                 editor.Open(EditorDriver.PartyFile());
-                string[] boxes = { "myTextBox1", "myTextBox2", "myTextBoxMaxHP", "myTextBoxMP", "myTextBoxBaseMP", "myTextBoxMaxMP", "myTextBoxKills", "myTextBoxLimit11", "myTextBoxLimit21", "myTextBoxLimit31" };
+                string[] boxes = { "myTextBoxHP", "myTextBoxBaseHP", "myTextBoxMaxHP", "myTextBoxMP", "myTextBoxBaseMP", "myTextBoxMaxMP", "myTextBoxKills", "myTextBoxLimit11", "myTextBoxLimit21", "myTextBoxLimit31" };
                 for (int i = 0; i < boxes.Length; i++)
                 {
                     editor.Get<MyTextBox>(boxes[i]).Text = (9990 + i).ToString();
@@ -119,7 +119,7 @@ namespace Quicksilver.Tests
                     Assert.Equal(9990 + i, saved[28 + 2 * i] + 256 * saved[29 + 2 * i]);
                 }
 
-                editor.Get<MyTextBox>("myTextBox1").Text = "abc";
+                editor.Get<MyTextBox>("myTextBoxHP").Text = "abc";
                 saved = editor.Save();
                 Assert.Equal(0, saved[28]);
                 Assert.Equal(0, saved[29]);
