@@ -23,7 +23,7 @@ namespace QuickSilver
         private bool _didMoveToGround;
         private bool _didPlayPunchAnim;
         private bool _didPunchEntity;
-        private float _initialSpeed;
+        private float _initialPunchDistance;
         private Vector3 _initialVelocity;
 
         private Vector3 _lastPosition;
@@ -72,7 +72,7 @@ namespace QuickSilver
                 if (_currentPunchEntity != null)
                 {
                     SpeedsterHelper.UpdatePunch(_ped, ref _currentPunchEntity, ref _didPlayPunchAnim,
-                        ref _initialSpeed, ref _didPunchEntity);
+                        ref _initialPunchDistance, ref _didPunchEntity);
                     return;
                 }
 

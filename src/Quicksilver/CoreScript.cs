@@ -10,7 +10,7 @@ namespace QuickSilver
 {
     public class CoreScript : Script
     {
-        private readonly PlayerController _playerPlayerController = new PlayerController();
+        private readonly PlayerController _playerController = new PlayerController();
         private readonly ScriptCommunicator _scriptCommunicator = new ScriptCommunicator("Quick Silver Script");
         private readonly UiMenu _mainMenu;
         private readonly MenuPool _menuPool;
@@ -183,7 +183,7 @@ namespace QuickSilver
                 return;
             }
 
-            _playerPlayerController.Update();
+            _playerController.Update();
             _didStopPowers = false;
         }
 
@@ -191,7 +191,7 @@ namespace QuickSilver
         {
             if (_didStopPowers)
                 return;
-            _playerPlayerController.Stop();
+            _playerController.Stop();
             _didStopPowers = true;
         }
 

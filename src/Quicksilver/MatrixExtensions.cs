@@ -26,22 +26,22 @@ namespace QuickSilver
             return AngleAxis(angle, ref axis);
         }
 
-        private static Quaternion AngleAxis(float degress, ref Vector3 axis)
+        private static Quaternion AngleAxis(float degrees, ref Vector3 axis)
         {
             if (Math.Abs(axis.LengthSquared()) < 0.00001f) return Quaternion.Identity;
 
-            var invalid = Quaternion.Identity;
+            var rotation = Quaternion.Identity;
 
-            var radians = degress * Mathf.Deg2Rad;
+            var radians = degrees * Mathf.Deg2Rad;
             radians *= 0.5f;
             axis.Normalize();
             axis = axis * (float) Math.Sin(radians);
-            invalid.X = axis.X;
-            invalid.Y = axis.Y;
-            invalid.Z = axis.Z;
-            invalid.W = (float) Math.Cos(radians);
+            rotation.X = axis.X;
+            rotation.Y = axis.Y;
+            rotation.Z = axis.Z;
+            rotation.W = (float) Math.Cos(radians);
 
-            return Quaternion.Normalize(invalid);
+            return Quaternion.Normalize(rotation);
         }
 
         public static Vector3 ToEulerAngles(this Quaternion q)

@@ -178,7 +178,7 @@ namespace QuickSilver
             if (!jumping)
             {
                 if (CoreScript.Profile.UseSonicBoom)
-                    SpeedsterHelper.BreakSoundBerrier(PlayerCharacter, ref _didBreakSoundBarrier);
+                    SpeedsterHelper.BreakSoundBarrier(PlayerCharacter, ref _didBreakSoundBarrier);
 
                 SpeedsterHelper.SetAnimationsBySpeed(PlayerCharacter, _moveSpeed);
 

@@ -18,7 +18,7 @@ namespace QuickSilver
         Unknown1 = 0x40,
         Unknown2 = 0x80,
 
-        IntersectVegitation = 0x100,
+        IntersectVegetation = 0x100,
 
         /// <summary>
         /// Slow

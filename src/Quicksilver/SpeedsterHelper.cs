@@ -136,7 +136,7 @@ namespace QuickSilver
         /// <summary>
         ///     Booms once each time the ped's speed passes the speed of sound.
         /// </summary>
-        public static void BreakSoundBerrier(Ped ped, ref bool didBreakSoundBarrier)
+        public static void BreakSoundBarrier(Ped ped, ref bool didBreakSoundBarrier)
         {
             if (ped.Velocity.Length() <= SpeedOfSound)
             {

@@ -52,20 +52,20 @@ namespace QuickSilver.Tests
             Func<int> booms = () => StandIn.Natives.Count(n => n.StartsWith("START_PARTICLE_FX_NON_LOOPED_AT_COORD"));
 
             player.Velocity = new Vector3(0, 340, 0);
-            SpeedsterHelper.BreakSoundBerrier(player, ref boomed);
+            SpeedsterHelper.BreakSoundBarrier(player, ref boomed);
             Assert.Equal(0, booms());
 
             player.Velocity = new Vector3(0, 350, 0);
-            SpeedsterHelper.BreakSoundBerrier(player, ref boomed);
-            SpeedsterHelper.BreakSoundBerrier(player, ref boomed);
+            SpeedsterHelper.BreakSoundBarrier(player, ref boomed);
+            SpeedsterHelper.BreakSoundBarrier(player, ref boomed);
             Assert.Equal(1, booms());
             Assert.True(boomed);
 
             player.Velocity = new Vector3(0, 100, 0);
-            SpeedsterHelper.BreakSoundBerrier(player, ref boomed);
+            SpeedsterHelper.BreakSoundBarrier(player, ref boomed);
             Assert.False(boomed);
             player.Velocity = new Vector3(0, 350, 0);
-            SpeedsterHelper.BreakSoundBerrier(player, ref boomed);
+            SpeedsterHelper.BreakSoundBarrier(player, ref boomed);
             Assert.Equal(2, booms());
         }
 

@@ -24,11 +24,11 @@ namespace QuickSilver.Memory
             GTimescaleValues = (float*)address;
         }
 
-        public static unsafe void FindThingy() {
+        public static unsafe void DumpFirstWeaponInfo() {
             int off = 20;
-            byte* p2 = FindPattern("", "xxx????xxxxxxxx");
-            ulong* ptr = *(ulong**)(*(int*)(p2 + 3) + (p2 + 7));
-            ulong loc = (ulong)*(long*)ptr;
+            byte* address = FindPattern("", "xxx????xxxxxxxx");
+            ulong* weaponInfos = *(ulong**)(*(int*)(address + 3) + (address + 7));
+            ulong loc = (ulong)*(long*)weaponInfos;
 
             var content = new List<string>();
 

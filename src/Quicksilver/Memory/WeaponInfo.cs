@@ -55,13 +55,13 @@ namespace QuickSilver.Memory
         /// Single player tracer chance.
         /// </summary>
         [FieldOffset(0x1c0)]
-        float tracerChanceChanceSp;
+        float tracerFxChanceSp;
 
         /// <summary>
         /// Multiplayer tracer change.
         /// </summary>
         [FieldOffset(0x1c4)]
-        float tracerChanceChanceMp;
+        float tracerFxChanceMp;
 
         /// <summary>
         /// The maximum range at which this weapon will do any damage.
@@ -113,16 +113,16 @@ namespace QuickSilver.Memory
         /// The chance in single player that the weapon will fire a tracer from a hit scan fire type.
         /// </summary>
         public float TracerFxChanceSp {
-            get { return tracerChanceChanceSp; }
-            set { tracerChanceChanceSp = value; }
+            get { return tracerFxChanceSp; }
+            set { tracerFxChanceSp = value; }
         }
 
         /// <summary>
         /// The chance in multiplayer that the weapon will put out a tracer from a hit scan fire type.
         /// </summary>
         public float TracerFxChanceMp {
-            get { return tracerChanceChanceMp; }
-            set { tracerChanceChanceMp = value; }
+            get { return tracerFxChanceMp; }
+            set { tracerFxChanceMp = value; }
         }
 
         /// <summary>
