@@ -42,7 +42,7 @@ namespace QuickSilver
                 profile.AddToMenu(_mainMenu, _menuPool).CalculateMenuPositioning();
             }
 
-            QuickSilverProfile.ProfileActivated += (sender, args, profile) => Profile = (QuickSilverProfile) (object) profile;
+            QuickSilverProfile.ProfileActivated += (sender, args, profile) => Profile = (QuickSilverProfile) profile;
 
             // Create deactivate button
             var deactivateButton = new UIMenuItem("Deactivate Powers");

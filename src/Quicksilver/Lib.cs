@@ -146,7 +146,7 @@ namespace QuickSilver
             }
 
             var rayRes = World.Raycast(position, Vector3.WorldDown, maxDistance,
-                (IntersectOptions) (1 | 2 | 4 | 8 | 16 | 32), ignoreEntity);
+                (IntersectOptions) ShapeTestFlags.EverythingButGrass, ignoreEntity);
 
             if (rayRes.DitHitAnything)
             {

@@ -171,8 +171,7 @@ namespace QuickSilver.Memory
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public WeaponInfo* ElementAt(int i) {
-            WeaponInfo* address = (WeaponInfo*)*(ulong*)((ulong)this.address + (ulong)(i * 8));
-            return address;
+            return (WeaponInfo*)*(ulong*)((ulong)address + (ulong)(i * 8));
         }
 
         /// <summary>
