@@ -255,9 +255,9 @@ namespace Quicksilver
                         // These are the three bytes after the type byte. s1 at adress+1 is the low
                         // byte and s3 at adress+3 the high byte, matching the way
                         // userControlNumUpDown1_valueChanged writes them.
-                        byte s1 = buf[(int)adress + 1];
-                        byte s2 = buf[(int)adress + 2];
-                        byte s3 = buf[(int)adress + 3];
+                        byte s1 = buf[adress + 1];
+                        byte s2 = buf[adress + 2];
+                        byte s3 = buf[adress + 3];
 
                         // Each byte gets eight tests, giving 24 boxes in all. Boxes 1 to 8 come
                         // from s1, 9 to 16 from s2 and 17 to 24 from s3, and each byte is checked
@@ -329,14 +329,14 @@ namespace Quicksilver
                         // The type byte is written after the experience bytes were read and shown.
                         // Those three bytes keep their old contents, so a newly chosen type keeps
                         // the slot's previous experience value.
-                        buf[(int)adress] = (byte)materia.HexValue;
+                        buf[adress] = (byte)materia.HexValue;
 
                         // Rebuilds the same 24-bit value for the numeric control: b3 = 0x00, b2 =
                         // 0x12 and b1 = 0x34 give 0x1234, which is 4660.
                         int result = 0;
-                        byte b3 = buf[(int)adress + 3];
-                        byte b2 = buf[(int)adress + 2];
-                        byte b1 = buf[(int)adress + 1];
+                        byte b3 = buf[adress + 3];
+                        byte b2 = buf[adress + 2];
+                        byte b1 = buf[adress + 1];
                         result |= (b3 << 16);
                         result |= (b2 << 8);
                         result |= b1;
@@ -435,15 +435,9 @@ namespace Quicksilver
 
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
-                Color c = SystemColors.HighlightText;
-
                 // The sky-blue fill covers the highlight background, and the text is drawn in
                 // black in both states.
                 e.Graphics.FillRectangle(System.Drawing.Brushes.SkyBlue, e.Bounds);
-            }
-            else
-            {
-                Color c = SystemColors.GrayText;
             }
 
             // The text's x position is the icon width plus 5, measured from the drawing surface's
@@ -471,9 +465,9 @@ namespace Quicksilver
             // Only c[0] to c[2] are stored and c[3] is dropped, so the value is kept modulo 2^24.
             // For example, 70000 is 0x011170 and writes 0x70, 0x11 and 0x01, while 16777216 would
             // write three zero bytes.
-            buf[(int)adress + 1] = c[0];
-            buf[(int)adress + 2] = c[1];
-            buf[(int)adress + 3] = c[2];
+            buf[adress + 1] = c[0];
+            buf[adress + 2] = c[1];
+            buf[adress + 3] = c[2];
 
 
             // Detached so that the programmatic Checked changes below do not run
@@ -531,9 +525,9 @@ namespace Quicksilver
 
             // Read back from buf rather than taken from c, so the boxes show what is actually
             // stored.
-            byte s1 = buf[(int)adress + 1];
-            byte s2 = buf[(int)adress + 2];
-            byte s3 = buf[(int)adress + 3];
+            byte s1 = buf[adress + 1];
+            byte s2 = buf[adress + 2];
+            byte s3 = buf[adress + 3];
 
             // Uses the same byte-to-box mapping as the materia handler: boxes 1 to 8 from s1, 9 to
             // 16 from s2 and 17 to 24 from s3.
@@ -763,9 +757,9 @@ namespace Quicksilver
                                         // Uses the same 24-bit assembly as the materia handler;
                                         // after this click the bytes FF FF FF give 16777215.
                                         int result = 0;
-                                        byte b3 = buf[(int)adress + 3];
-                                        byte b2 = buf[(int)adress + 2];
-                                        byte b1 = buf[(int)adress + 1];
+                                        byte b3 = buf[adress + 3];
+                                        byte b2 = buf[adress + 2];
+                                        byte b1 = buf[adress + 1];
                                         result |= (b3 << 16);
                                         result |= (b2 << 8);
                                         result |= b1;

@@ -144,9 +144,9 @@ namespace Quicksilver
                                         // Rebuilds a 24-bit number from the bytes after adress,
                                         // with the most significant byte at adress + 3. Example:
                                         // 0x10, 0x27, 0x00 at + 1, + 2, + 3 give 0x002710 = 10000.
-                                        byte B = (byte)buf[adress + 3];
-                                        byte M = (byte)buf[adress + 2];
-                                        byte S = (byte)buf[adress + 1];
+                                        byte B = buf[adress + 3];
+                                        byte M = buf[adress + 2];
+                                        byte S = buf[adress + 1];
 
                                         result |= B << 16;
                                         result |= M << 8;
@@ -248,7 +248,7 @@ namespace Quicksilver
                                 // carry on.
                                 foreach (MateriaStruct item3 in _heros._materia)
                                 {
-                                    if (buf[adress] == (int)item3.HexValue)
+                                    if (buf[adress] == item3.HexValue)
                                     {
                                         comboBoxMateria.SelectedItem = item3.Name;
                                         return;
@@ -262,12 +262,6 @@ namespace Quicksilver
             }
         }
 
-
-        /// <summary>
-        /// Auto-property with no logic. In the handlers below, a local variable also named value
-        /// hides it, so those handlers neither read nor set it.
-        /// </summary>
-        public double value { get; set; }
 
         /// <summary>
         /// Writes the spin box value into one byte at _StrOffset of the first selected hero. The
@@ -616,7 +610,7 @@ namespace Quicksilver
         private void textBoxHP_TextChanged(object sender, EventArgs e)
         {
             int value;
-            Int32.TryParse((string)myTextBoxHP.Text, out value);
+            Int32.TryParse(myTextBoxHP.Text, out value);
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
@@ -645,7 +639,7 @@ namespace Quicksilver
         private void textBoxBaseHP_TextChanged(object sender, EventArgs e)
         {
             int value;
-            Int32.TryParse((string)myTextBoxBaseHP.Text, out value);
+            Int32.TryParse(myTextBoxBaseHP.Text, out value);
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
@@ -671,7 +665,7 @@ namespace Quicksilver
         private void textBoxMaxHP_TextChanged(object sender, EventArgs e)
         {
             int value;
-            Int32.TryParse((string)myTextBoxMaxHP.Text, out value);
+            Int32.TryParse(myTextBoxMaxHP.Text, out value);
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
@@ -697,7 +691,7 @@ namespace Quicksilver
         private void textBoxMP_TextChanged(object sender, EventArgs e)
         {
             int value;
-            Int32.TryParse((string)myTextBoxMP.Text, out value);
+            Int32.TryParse(myTextBoxMP.Text, out value);
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
@@ -722,7 +716,7 @@ namespace Quicksilver
         private void textBoxBaseMP_TextChanged(object sender, EventArgs e)
         {
             int value;
-            Int32.TryParse((string)myTextBoxBaseMP.Text, out value);
+            Int32.TryParse(myTextBoxBaseMP.Text, out value);
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
@@ -747,7 +741,7 @@ namespace Quicksilver
         private void textBoxMaxMP_TextChanged(object sender, EventArgs e)
         {
             int value;
-            Int32.TryParse((string)myTextBoxMaxMP.Text, out value);
+            Int32.TryParse(myTextBoxMaxMP.Text, out value);
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
@@ -774,7 +768,7 @@ namespace Quicksilver
         private void textBoxKills_TextChanged(object sender, EventArgs e)
         {
             int value;
-            Int32.TryParse((string)myTextBoxKills.Text, out value);
+            Int32.TryParse(myTextBoxKills.Text, out value);
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
@@ -801,7 +795,7 @@ namespace Quicksilver
         private void textBoxLimit11_TextChanged(object sender, EventArgs e)
         {
             int value;
-            Int32.TryParse((string)myTextBoxLimit11.Text, out value);
+            Int32.TryParse(myTextBoxLimit11.Text, out value);
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
@@ -827,7 +821,7 @@ namespace Quicksilver
         private void textBoxLimit21_TextChanged(object sender, EventArgs e)
         {
             int value;
-            Int32.TryParse((string)myTextBoxLimit21.Text, out value);
+            Int32.TryParse(myTextBoxLimit21.Text, out value);
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
@@ -854,7 +848,7 @@ namespace Quicksilver
         private void textBoxLimit31_TextChanged(object sender, EventArgs e)
         {
             int value;
-            Int32.TryParse((string)myTextBoxLimit31.Text, out value);
+            Int32.TryParse(myTextBoxLimit31.Text, out value);
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
@@ -882,7 +876,7 @@ namespace Quicksilver
         private void textBoxLimitlevel_TextChanged(object sender, EventArgs e)
         {
             int value;
-            Int32.TryParse((string)myTextBoxLimitlevel.Text, out value);
+            Int32.TryParse(myTextBoxLimitlevel.Text, out value);
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
@@ -970,7 +964,7 @@ namespace Quicksilver
         private void textBoxLevel_TextChanged(object sender, EventArgs e)
         {
             int value;
-            Int32.TryParse((string)myTextBoxLevel.Text, out value);
+            Int32.TryParse(myTextBoxLevel.Text, out value);
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
@@ -1045,17 +1039,17 @@ namespace Quicksilver
             {
                 // The loop index is also each item's code, so the five armors, accessories and
                 // materia get HexValue 0 to 4.
-                _heros._armor.Add(new ArmorStruct() { Name = "Armor Name " + i, HexValue = (HInt32)i, MateriaCount = 4, ArmorText = "AP:x1 Spi:+35", Relationship_1 = true });
+                _heros._armor.Add(new ArmorStruct() { Name = "Armor Name " + i, HexValue = i, MateriaCount = 4, ArmorText = "AP:x1 Spi:+35", Relationship_1 = true });
             }
 
             for (int i = 0; i < 5; i++)
             {
-                _heros._accessory.Add(new Struct1() { Name = "Accessory Name " + i, HexValue = (HInt32)i, AccessoryText = "Spi:+35" });
+                _heros._accessory.Add(new Struct1() { Name = "Accessory Name " + i, HexValue = i, AccessoryText = "Spi:+35" });
             }
 
             for (int i = 0; i < 5; i++)
             {
-                _heros._materia.Add(new MateriaStruct() { Name = "Materia Name " + i, HexValue = (HInt32)i, MateriaText = "Spi:+25", ico = "smiley_biggrin.gif" });
+                _heros._materia.Add(new MateriaStruct() { Name = "Materia Name " + i, HexValue = i, MateriaText = "Spi:+25", ico = "smiley_biggrin.gif" });
             }
 
             {
@@ -1103,7 +1097,7 @@ namespace Quicksilver
                 // Index 0 is the hero just added only when the list started out empty.
                 for (int i = 0; i < 5; i++)
                 {
-                    _heros._heros[0]._weapons.Add(new WeaponsStruct() { Name = "Weapons Name " + i + " Hero 1", HexValue = (HInt32)i, MateriaCount = 8, WeaponText = "AP:x1 Spi:+35 Mag:+43" });
+                    _heros._heros[0]._weapons.Add(new WeaponsStruct() { Name = "Weapons Name " + i + " Hero 1", HexValue = i, MateriaCount = 8, WeaponText = "AP:x1 Spi:+35 Mag:+43" });
                 }
             }
 
@@ -1149,7 +1143,7 @@ namespace Quicksilver
 
                 for (int i = 0; i < 5; i++)
                 {
-                    _heros._heros[1]._weapons.Add(new WeaponsStruct() { Name = "Weapons Name " + i + " Hero 2", HexValue = (HInt32)i, MateriaCount = 8, WeaponText = "AP:x1 Spi:+35 Mag:+43" });
+                    _heros._heros[1]._weapons.Add(new WeaponsStruct() { Name = "Weapons Name " + i + " Hero 2", HexValue = i, MateriaCount = 8, WeaponText = "AP:x1 Spi:+35 Mag:+43" });
                 }
 
                 // Serialization runs once, after both heroes and their weapons exist, so the
@@ -1169,8 +1163,6 @@ namespace Quicksilver
         {
             progressBar1.Value = trackBarLevelProgress.Value;
         }
-        
-        public object progressBar1_valueChanged { get; set; }
 
         /// <summary>
         /// Finds heroes by parsing the control's Name as an index into _heros._heros, so Names must
@@ -1357,13 +1349,13 @@ namespace Quicksilver
                         }
                         // The code is stored after either branch, so the slot's first byte always
                         // names the materia picked in the combo.
-                        buf[adress] = (byte)(int)item3.HexValue;
+                        buf[adress] = (byte)item3.HexValue;
 
                         // Same 24-bit rebuild as in Allto0_Click: 0x10, 0x37, 0x00 at + 1 to + 3
                         // give 14096 for the numeric control.
-                        byte B = (byte)buf[adress + 3];
-                        byte M = (byte)buf[adress + 2];
-                        byte S = (byte)buf[adress + 1];
+                        byte B = buf[adress + 3];
+                        byte M = buf[adress + 2];
+                        byte S = buf[adress + 1];
                         unchecked
                         {
 

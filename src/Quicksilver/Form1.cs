@@ -150,7 +150,7 @@ namespace Quicksilver
             // into -1 below.
             int? saveStateIndex = this.labelFileSaved.Tag as int?;
             // A missing Tag becomes -1, so the first save lands on index 0.
-            int saveIndex = (saveStateIndex.HasValue ? saveStateIndex.GetValueOrDefault() : -1);
+            int saveIndex = saveStateIndex ?? -1;
             // Worked cycle with three messages: -1 becomes 0, then 1, then 2, and then (2+1) % 3
             // wraps back to 0.
             saveIndex = (saveIndex + 1) % SaveStates.Length;
