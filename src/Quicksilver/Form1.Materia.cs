@@ -30,84 +30,84 @@ namespace Quicksilver
     {
         if (i == 0)
         { 
-            foreach (var Materia in _heros._materia)
+            foreach (var materia in _heros._materia)
             {
                 // The byte is promoted for the comparison, so an entry matches only when its
                 // HexValue lies in 0 to 255 and equals the stored byte; if two entries share a
                 // value, the earlier one in the list supplies the icon.
-                if (buf[_heros._heros[selectedHero].MateriaArmorOffset_01] == Materia.HexValue)
+                if (buf[_heros._heros[selectedHero].MateriaArmorOffset_01] == materia.HexValue)
                 {
-                    return Materia.icon;
+                    return materia.icon;
                 }
             }
         }
         if (i == 1)
         {
-            foreach (var Materia in _heros._materia)
+            foreach (var materia in _heros._materia)
             {
-                if (buf[_heros._heros[selectedHero].MateriaArmorOffset_02] == Materia.HexValue)
+                if (buf[_heros._heros[selectedHero].MateriaArmorOffset_02] == materia.HexValue)
                 {
-                    return Materia.icon;
+                    return materia.icon;
                 }
             }
         }
         if (i == 2)
         {
-            foreach (var Materia in _heros._materia)
+            foreach (var materia in _heros._materia)
             {
-                if (buf[_heros._heros[selectedHero].MateriaArmorOffset_03] == Materia.HexValue)
+                if (buf[_heros._heros[selectedHero].MateriaArmorOffset_03] == materia.HexValue)
                 {
-                    return Materia.icon;
+                    return materia.icon;
                 }
             }
         }
         if (i == 3)
         {
-            foreach (var Materia in _heros._materia)
+            foreach (var materia in _heros._materia)
             {
-                if (buf[_heros._heros[selectedHero].MateriaArmorOffset_04] == Materia.HexValue)
+                if (buf[_heros._heros[selectedHero].MateriaArmorOffset_04] == materia.HexValue)
                 {
-                    return Materia.icon;
+                    return materia.icon;
                 }
             }
         }
         if (i == 4)
         {
-            foreach (var Materia in _heros._materia)
+            foreach (var materia in _heros._materia)
             {
-                if (buf[_heros._heros[selectedHero].MateriaArmorOffset_05] == Materia.HexValue)
+                if (buf[_heros._heros[selectedHero].MateriaArmorOffset_05] == materia.HexValue)
                 {
-                    return Materia.icon;
+                    return materia.icon;
                 }
             }
         }
         if (i == 5)
         {
-            foreach (var Materia in _heros._materia)
+            foreach (var materia in _heros._materia)
             {
-                if (buf[_heros._heros[selectedHero].MateriaArmorOffset_06] == Materia.HexValue)
+                if (buf[_heros._heros[selectedHero].MateriaArmorOffset_06] == materia.HexValue)
                 {
-                    return Materia.icon;
+                    return materia.icon;
                 }
             }
         }
         if (i == 6)
         {
-            foreach (var Materia in _heros._materia)
+            foreach (var materia in _heros._materia)
             {
-                if (buf[_heros._heros[selectedHero].MateriaArmorOffset_07] == Materia.HexValue)
+                if (buf[_heros._heros[selectedHero].MateriaArmorOffset_07] == materia.HexValue)
                 {
-                    return Materia.icon;
+                    return materia.icon;
                 }
             }
         }
         if (i == 7)
         {
-            foreach (var Materia in _heros._materia)
+            foreach (var materia in _heros._materia)
             {
-                if (buf[_heros._heros[selectedHero].MateriaArmorOffset_08] == Materia.HexValue)
+                if (buf[_heros._heros[selectedHero].MateriaArmorOffset_08] == materia.HexValue)
                 {
-                    return Materia.icon;
+                    return materia.icon;
                 }
             }
         }
@@ -127,20 +127,20 @@ namespace Quicksilver
         {
             // Iterating with an explicit UserControlHeros type casts every child of HeroPanel, so
             // the panel must hold only controls of that type or the cast throws.
-            foreach (UserControlHeros Control in HeroPanel.Controls)
+            foreach (UserControlHeros heroControl in HeroPanel.Controls)
             {
-                if (Control.selected)
+                if (heroControl.selected)
                 {
-                    foreach (var access in _heros._accessory)
+                    foreach (var accessory in _heros._accessory)
                     {
-                        if (this.comboBoxAccessory.Text == access.Name)
+                        if (this.comboBoxAccessory.Text == accessory.Name)
                         {
                             // The control's Name must parse as a decimal integer that indexes
                             // _heros._heros; for example, a control named "2" edits
                             // _heros._heros[2]. The cast stores exactly one byte of HexValue at
                             // the accessory offset.
-                            buf[_heros._heros[int.Parse(Control.Name)]._accessoryOffset] = (byte)access.HexValue;
-                            this.AccessoryInfoLabel.Text = access.AccessoryText;
+                            buf[_heros._heros[int.Parse(heroControl.Name)]._accessoryOffset] = (byte)accessory.HexValue;
+                            this.AccessoryInfoLabel.Text = accessory.AccessoryText;
                             // Stops at the first accessory with that name, so duplicate names
                             // resolve to the earliest entry.
                             break;
@@ -160,15 +160,15 @@ namespace Quicksilver
         /// </summary>
         private void comboBoxCharacterID_SelectedIndexChanged(object sender, EventArgs e)
         {
-            foreach (UserControlHeros Control in HeroPanel.Controls)
+            foreach (UserControlHeros heroControl in HeroPanel.Controls)
             {
-                if (Control.selected)
+                if (heroControl.selected)
                 {
                     foreach (var character in _heros._CharacterID)
                     {
                         if (this.comboBoxCharacterID.Text == character.Name)
                         {
-                            buf[_heros._heros[int.Parse(Control.Name)]._CharacterIDOffset] = (byte)character.HexValue;
+                            buf[_heros._heros[int.Parse(heroControl.Name)]._CharacterIDOffset] = (byte)character.HexValue;
                             break;
                         }
                     }
@@ -608,20 +608,20 @@ namespace Quicksilver
             // Converting the decimal Value to uint drops any fraction and throws OverflowException
             // for values below 0 or above 4294967295, so the control's range must stay inside
             // those bounds.
-            byte[] Exparr = System.BitConverter.GetBytes((uint)((System.Windows.Forms.NumericUpDown)sender).Value);
+            byte[] expBytes = System.BitConverter.GetBytes((uint)((System.Windows.Forms.NumericUpDown)sender).Value);
             // Controls are scanned in panel order and every hero is tried for each one; a control
             // that is not selected never matches, whatever its Name.
-            foreach (UserControlHeros Control in HeroPanel.Controls)
+            foreach (UserControlHeros heroControl in HeroPanel.Controls)
             {
                 foreach (var hero in _heros._heros)
                 {
-                    if (hero.privateName == Control.Name && Control.selected)
+                    if (hero.privateName == heroControl.Name && heroControl.selected)
                     {
                         // Low byte first: 1000 is 0x3E8 and is written as E8 03 00 00.
-                        buf[hero._ExpOffset + 0] = Exparr[0];
-                        buf[hero._ExpOffset + 1] = Exparr[1];
-                        buf[hero._ExpOffset + 2] = Exparr[2];
-                        buf[hero._ExpOffset + 3] = Exparr[3];
+                        buf[hero._ExpOffset + 0] = expBytes[0];
+                        buf[hero._ExpOffset + 1] = expBytes[1];
+                        buf[hero._ExpOffset + 2] = expBytes[2];
+                        buf[hero._ExpOffset + 3] = expBytes[3];
                         // Returning here leaves both loops, so only the first matching selected
                         // character is written; if no hero's privateName matches, buf is
                         // unchanged.
@@ -638,18 +638,18 @@ namespace Quicksilver
         private void numericUpDownExpnextlevel_ValueChanged(object sender, EventArgs e)
         {
             // Applies the same uint conversion and range limits as numericUpDownExp_ValueChanged.
-            byte[] Exparr = System.BitConverter.GetBytes((uint)((System.Windows.Forms.NumericUpDown)sender).Value);
-            foreach (UserControlHeros Control in HeroPanel.Controls)
+            byte[] expBytes = System.BitConverter.GetBytes((uint)((System.Windows.Forms.NumericUpDown)sender).Value);
+            foreach (UserControlHeros heroControl in HeroPanel.Controls)
             {
                 foreach (var hero in _heros._heros)
                 {
-                    if (hero.privateName == Control.Name && Control.selected)
+                    if (hero.privateName == heroControl.Name && heroControl.selected)
                     {
                         // For example, 2500 is 0x9C4 and is stored as C4 09 00 00.
-                        buf[hero._ExpnextlevelOffset + 0] = Exparr[0];
-                        buf[hero._ExpnextlevelOffset + 1] = Exparr[1];
-                        buf[hero._ExpnextlevelOffset + 2] = Exparr[2];
-                        buf[hero._ExpnextlevelOffset + 3] = Exparr[3];
+                        buf[hero._ExpnextlevelOffset + 0] = expBytes[0];
+                        buf[hero._ExpnextlevelOffset + 1] = expBytes[1];
+                        buf[hero._ExpnextlevelOffset + 2] = expBytes[2];
+                        buf[hero._ExpnextlevelOffset + 3] = expBytes[3];
                         return;
                     }
                 }
@@ -670,11 +670,11 @@ namespace Quicksilver
             byte[] arr = { 0xFF, 0xFF, 0xFF};
             // Unlike the other handlers there is no break or return, so every control flagged
             // selected is processed, not only the first.
-            foreach (UserControlHeros Control in HeroPanel.Controls) 
+            foreach (UserControlHeros heroControl in HeroPanel.Controls) 
             { 
                 foreach (var hero in _heros._heros)
             {
-                if (hero.privateName == Control.Name && Control.selected)
+                if (hero.privateName == heroControl.Name && heroControl.selected)
                 {
                         //weapon
                         buf[hero.MateriaWaponOffset_01 + 1] = arr[2];

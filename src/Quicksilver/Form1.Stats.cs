@@ -33,98 +33,98 @@ namespace Quicksilver
             // privateName == Name, and only controls whose selected flag is set are changed.
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
+                var heroControl = item as UserControlHeros;
                 
-                foreach (var item2 in _heros._heros)
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
                             // A slot is treated as four bytes here: for example, a slot at offset
                             // 200 keeps byte 200 and gets zeroes at 201, 202 and 203.
-                            buf[item2.MateriaWaponOffset_01 + 1] = barray[0];
-                            buf[item2.MateriaWaponOffset_01 + 2] = barray[1];
-                            buf[item2.MateriaWaponOffset_01 + 3] = barray[2];
+                            buf[hero.MateriaWaponOffset_01 + 1] = barray[0];
+                            buf[hero.MateriaWaponOffset_01 + 2] = barray[1];
+                            buf[hero.MateriaWaponOffset_01 + 3] = barray[2];
 
 
-                            buf[item2.MateriaWaponOffset_02 + 1] = barray[0];
-                            buf[item2.MateriaWaponOffset_02 + 2] = barray[1];
-                            buf[item2.MateriaWaponOffset_02 + 3] = barray[2];
+                            buf[hero.MateriaWaponOffset_02 + 1] = barray[0];
+                            buf[hero.MateriaWaponOffset_02 + 2] = barray[1];
+                            buf[hero.MateriaWaponOffset_02 + 3] = barray[2];
 
 
-                            buf[item2.MateriaWaponOffset_03 + 1] = barray[0];
-                            buf[item2.MateriaWaponOffset_03 + 2] = barray[1];
-                            buf[item2.MateriaWaponOffset_03 + 3] = barray[2];
+                            buf[hero.MateriaWaponOffset_03 + 1] = barray[0];
+                            buf[hero.MateriaWaponOffset_03 + 2] = barray[1];
+                            buf[hero.MateriaWaponOffset_03 + 3] = barray[2];
 
 
-                            buf[item2.MateriaWaponOffset_04 + 1] = barray[0];
-                            buf[item2.MateriaWaponOffset_04 + 2] = barray[1];
-                            buf[item2.MateriaWaponOffset_04 + 3] = barray[2];
+                            buf[hero.MateriaWaponOffset_04 + 1] = barray[0];
+                            buf[hero.MateriaWaponOffset_04 + 2] = barray[1];
+                            buf[hero.MateriaWaponOffset_04 + 3] = barray[2];
 
 
-                            buf[item2.MateriaWaponOffset_05 + 1] = barray[0];
-                            buf[item2.MateriaWaponOffset_05 + 2] = barray[1];
-                            buf[item2.MateriaWaponOffset_05 + 3] = barray[2];
+                            buf[hero.MateriaWaponOffset_05 + 1] = barray[0];
+                            buf[hero.MateriaWaponOffset_05 + 2] = barray[1];
+                            buf[hero.MateriaWaponOffset_05 + 3] = barray[2];
 
 
-                            buf[item2.MateriaWaponOffset_06 + 1] = barray[0];
-                            buf[item2.MateriaWaponOffset_06 + 2] = barray[1];
-                            buf[item2.MateriaWaponOffset_06 + 3] = barray[2];
+                            buf[hero.MateriaWaponOffset_06 + 1] = barray[0];
+                            buf[hero.MateriaWaponOffset_06 + 2] = barray[1];
+                            buf[hero.MateriaWaponOffset_06 + 3] = barray[2];
 
 
-                            buf[item2.MateriaWaponOffset_07 + 1] = barray[0];
-                            buf[item2.MateriaWaponOffset_07 + 2] = barray[1];
-                            buf[item2.MateriaWaponOffset_07 + 3] = barray[2];
+                            buf[hero.MateriaWaponOffset_07 + 1] = barray[0];
+                            buf[hero.MateriaWaponOffset_07 + 2] = barray[1];
+                            buf[hero.MateriaWaponOffset_07 + 3] = barray[2];
 
 
-                            buf[item2.MateriaWaponOffset_08 + 1] = barray[0];
-                            buf[item2.MateriaWaponOffset_08 + 2] = barray[1];
-                            buf[item2.MateriaWaponOffset_08 + 3] = barray[2];
+                            buf[hero.MateriaWaponOffset_08 + 1] = barray[0];
+                            buf[hero.MateriaWaponOffset_08 + 2] = barray[1];
+                            buf[hero.MateriaWaponOffset_08 + 3] = barray[2];
 
 
 
 
                             // Armor slots are cleared with the same four-byte layout as the weapon
                             // slots above.
-                            buf[item2.MateriaArmorOffset_01 + 1] = barray[0];
-                            buf[item2.MateriaArmorOffset_01 + 2] = barray[1];
-                            buf[item2.MateriaArmorOffset_01 + 3] = barray[2];
+                            buf[hero.MateriaArmorOffset_01 + 1] = barray[0];
+                            buf[hero.MateriaArmorOffset_01 + 2] = barray[1];
+                            buf[hero.MateriaArmorOffset_01 + 3] = barray[2];
 
 
-                            buf[item2.MateriaArmorOffset_02 + 1] = barray[0];
-                            buf[item2.MateriaArmorOffset_02 + 2] = barray[1];
-                            buf[item2.MateriaArmorOffset_02 + 3] = barray[2];
+                            buf[hero.MateriaArmorOffset_02 + 1] = barray[0];
+                            buf[hero.MateriaArmorOffset_02 + 2] = barray[1];
+                            buf[hero.MateriaArmorOffset_02 + 3] = barray[2];
 
 
-                            buf[item2.MateriaArmorOffset_03 + 1] = barray[0];
-                            buf[item2.MateriaArmorOffset_03 + 2] = barray[1];
-                            buf[item2.MateriaArmorOffset_03 + 3] = barray[2];
+                            buf[hero.MateriaArmorOffset_03 + 1] = barray[0];
+                            buf[hero.MateriaArmorOffset_03 + 2] = barray[1];
+                            buf[hero.MateriaArmorOffset_03 + 3] = barray[2];
 
 
-                            buf[item2.MateriaArmorOffset_04 + 1] = barray[0];
-                            buf[item2.MateriaArmorOffset_04 + 2] = barray[1];
-                            buf[item2.MateriaArmorOffset_04 + 3] = barray[2];
+                            buf[hero.MateriaArmorOffset_04 + 1] = barray[0];
+                            buf[hero.MateriaArmorOffset_04 + 2] = barray[1];
+                            buf[hero.MateriaArmorOffset_04 + 3] = barray[2];
 
 
-                            buf[item2.MateriaArmorOffset_05 + 1] = barray[0];
-                            buf[item2.MateriaArmorOffset_05 + 2] = barray[1];
-                            buf[item2.MateriaArmorOffset_05 + 3] = barray[2];
+                            buf[hero.MateriaArmorOffset_05 + 1] = barray[0];
+                            buf[hero.MateriaArmorOffset_05 + 2] = barray[1];
+                            buf[hero.MateriaArmorOffset_05 + 3] = barray[2];
 
 
-                            buf[item2.MateriaArmorOffset_06 + 1] = barray[0];
-                            buf[item2.MateriaArmorOffset_06 + 2] = barray[1];
-                            buf[item2.MateriaArmorOffset_06 + 3] = barray[2];
+                            buf[hero.MateriaArmorOffset_06 + 1] = barray[0];
+                            buf[hero.MateriaArmorOffset_06 + 2] = barray[1];
+                            buf[hero.MateriaArmorOffset_06 + 3] = barray[2];
 
 
-                            buf[item2.MateriaArmorOffset_07 + 1] = barray[0];
-                            buf[item2.MateriaArmorOffset_07 + 2] = barray[1];
-                            buf[item2.MateriaArmorOffset_07 + 3] = barray[2];
+                            buf[hero.MateriaArmorOffset_07 + 1] = barray[0];
+                            buf[hero.MateriaArmorOffset_07 + 2] = barray[1];
+                            buf[hero.MateriaArmorOffset_07 + 3] = barray[2];
 
 
-                            buf[item2.MateriaArmorOffset_08 + 1] = barray[0];
-                            buf[item2.MateriaArmorOffset_08 + 2] = barray[1];
-                            buf[item2.MateriaArmorOffset_08 + 3] = barray[2];
+                            buf[hero.MateriaArmorOffset_08 + 1] = barray[0];
+                            buf[hero.MateriaArmorOffset_08 + 2] = barray[1];
+                            buf[hero.MateriaArmorOffset_08 + 3] = barray[2];
 
 
 
@@ -133,24 +133,24 @@ namespace Quicksilver
                             // not be one of those just cleared.
                             if (currentSelectedControlM != null)
                             {
-                                foreach (MateriaStruct item3 in _heros._materia)
+                                foreach (MateriaStruct materia in _heros._materia)
                                 {
                                     // The loop only confirms that the combo text is the name of a
-                                    // listed materia; item3 is not used after the match.
-                                    if (comboBoxMateria.Text == item3.Name)
+                                    // listed materia; materia is not used after the match.
+                                    if (comboBoxMateria.Text == materia.Name)
                                     {
                                         int result = 0;
 
                                         // Rebuilds a 24-bit number from the bytes after adress,
                                         // with the most significant byte at adress + 3. Example:
                                         // 0x10, 0x27, 0x00 at + 1, + 2, + 3 give 0x002710 = 10000.
-                                        byte B = buf[adress + 3];
-                                        byte M = buf[adress + 2];
-                                        byte S = buf[adress + 1];
+                                        byte b3 = buf[adress + 3];
+                                        byte b2 = buf[adress + 2];
+                                        byte b1 = buf[adress + 1];
 
-                                        result |= B << 16;
-                                        result |= M << 8;
-                                        result |= S;
+                                        result |= b3 << 16;
+                                        result |= b2 << 8;
+                                        result |= b1;
 
                                         // Three bytes reach at most 0xFFFFFF = 16777215, the top
                                         // of the accepted range of 0 to 16777215.
@@ -197,48 +197,48 @@ namespace Quicksilver
 
                 foreach (var item in HeroPanel.Controls)
                 {
-                    var item1 = item as UserControlHeros;
+                    var heroControl = item as UserControlHeros;
 
-                    foreach (var item2 in _heros._heros)
+                    foreach (var hero in _heros._heros)
                     {
-                        if (item2.privateName == item1.Name)
+                        if (hero.privateName == heroControl.Name)
                         {
-                            if (item1.selected)
+                            if (heroControl.selected)
                             {
 
                                 // Only offset + 0 of each slot changes here, so any amount held in
                                 // bytes 1 to 3 stays in the buffer.
-                                buf[item2.MateriaWaponOffset_01] = barray[0];
+                                buf[hero.MateriaWaponOffset_01] = barray[0];
 
-                                buf[item2.MateriaWaponOffset_02] = barray[0];
+                                buf[hero.MateriaWaponOffset_02] = barray[0];
 
-                                buf[item2.MateriaWaponOffset_03] = barray[0];
+                                buf[hero.MateriaWaponOffset_03] = barray[0];
 
-                                buf[item2.MateriaWaponOffset_04] = barray[0];
+                                buf[hero.MateriaWaponOffset_04] = barray[0];
 
-                                buf[item2.MateriaWaponOffset_05] = barray[0];
+                                buf[hero.MateriaWaponOffset_05] = barray[0];
 
-                                buf[item2.MateriaWaponOffset_06] = barray[0];
+                                buf[hero.MateriaWaponOffset_06] = barray[0];
 
-                                buf[item2.MateriaWaponOffset_07] = barray[0];
+                                buf[hero.MateriaWaponOffset_07] = barray[0];
 
-                                buf[item2.MateriaWaponOffset_08] = barray[0];
+                                buf[hero.MateriaWaponOffset_08] = barray[0];
 
-                                buf[item2.MateriaArmorOffset_01] = barray[0];
+                                buf[hero.MateriaArmorOffset_01] = barray[0];
 
-                                buf[item2.MateriaArmorOffset_02] = barray[0];
+                                buf[hero.MateriaArmorOffset_02] = barray[0];
 
-                                buf[item2.MateriaArmorOffset_03] = barray[0];
+                                buf[hero.MateriaArmorOffset_03] = barray[0];
 
-                                buf[item2.MateriaArmorOffset_04] = barray[0];
+                                buf[hero.MateriaArmorOffset_04] = barray[0];
 
-                                buf[item2.MateriaArmorOffset_05] = barray[0];
+                                buf[hero.MateriaArmorOffset_05] = barray[0];
 
-                                buf[item2.MateriaArmorOffset_06] = barray[0];
+                                buf[hero.MateriaArmorOffset_06] = barray[0];
 
-                                buf[item2.MateriaArmorOffset_07] = barray[0];
+                                buf[hero.MateriaArmorOffset_07] = barray[0];
 
-                                buf[item2.MateriaArmorOffset_08] = barray[0];
+                                buf[hero.MateriaArmorOffset_08] = barray[0];
 
 
 
@@ -246,11 +246,11 @@ namespace Quicksilver
                                 // to that name and return ends the whole handler, so later
                                 // selected heroes are not reached. With no match the hero loops
                                 // carry on.
-                                foreach (MateriaStruct item3 in _heros._materia)
+                                foreach (MateriaStruct materia in _heros._materia)
                                 {
-                                    if (buf[adress] == item3.HexValue)
+                                    if (buf[adress] == materia.HexValue)
                                     {
-                                        comboBoxMateria.SelectedItem = item3.Name;
+                                        comboBoxMateria.SelectedItem = materia.Name;
                                         return;
                                     }
                                 }
@@ -280,16 +280,16 @@ namespace Quicksilver
 
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
-                foreach (var item2 in _heros._heros)
+                var heroControl = item as UserControlHeros;
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
                             // return after the first write means that with several heroes
                             // selected, only the first match in panel order is updated.
-                            buf[item2._StrOffset] = barray[0];
+                            buf[hero._StrOffset] = barray[0];
                             return;
                         }
 
@@ -311,15 +311,15 @@ namespace Quicksilver
 
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
+                var heroControl = item as UserControlHeros;
 
-                foreach (var item2 in _heros._heros)
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._VitOffset] = barray[0];
+                            buf[hero._VitOffset] = barray[0];
                             return;
                         }
 
@@ -340,15 +340,15 @@ namespace Quicksilver
 
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
+                var heroControl = item as UserControlHeros;
 
-                foreach (var item2 in _heros._heros)
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._MagOffset] = barray[0];
+                            buf[hero._MagOffset] = barray[0];
                             return;
                         }
 
@@ -367,15 +367,15 @@ namespace Quicksilver
 
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
+                var heroControl = item as UserControlHeros;
 
-                foreach (var item2 in _heros._heros)
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._SpirOffset] = barray[0];
+                            buf[hero._SpirOffset] = barray[0];
                             return;
                         }
 
@@ -396,15 +396,15 @@ namespace Quicksilver
 
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
+                var heroControl = item as UserControlHeros;
 
-                foreach (var item2 in _heros._heros)
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._DextOffset] = barray[0];
+                            buf[hero._DextOffset] = barray[0];
                             return;
                         }
 
@@ -424,15 +424,15 @@ namespace Quicksilver
 
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
+                var heroControl = item as UserControlHeros;
 
-                foreach (var item2 in _heros._heros)
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._LuckOffset] = barray[0];
+                            buf[hero._LuckOffset] = barray[0];
                             return;
                         }
 
@@ -452,14 +452,14 @@ namespace Quicksilver
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
-                foreach (var item2 in _heros._heros)
+                var heroControl = item as UserControlHeros;
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._SourcesStrOffset] = barray[0];
+                            buf[hero._SourcesStrOffset] = barray[0];
                             return;
                         }
 
@@ -478,15 +478,15 @@ namespace Quicksilver
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
+                var heroControl = item as UserControlHeros;
 
-                foreach (var item2 in _heros._heros)
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._SourcesVitOffset] = barray[0];
+                            buf[hero._SourcesVitOffset] = barray[0];
                             return;
                         }
                     }
@@ -505,15 +505,15 @@ namespace Quicksilver
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
+                var heroControl = item as UserControlHeros;
 
-                foreach (var item2 in _heros._heros)
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._SourcesMagOffset] = barray[0];
+                            buf[hero._SourcesMagOffset] = barray[0];
                             return;
                         }
                     }
@@ -533,15 +533,15 @@ namespace Quicksilver
 
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
+                var heroControl = item as UserControlHeros;
 
-                foreach (var item2 in _heros._heros)
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._SourcesSpirOffset] = barray[0];
+                            buf[hero._SourcesSpirOffset] = barray[0];
                             return;
                         }
                     }
@@ -558,15 +558,15 @@ namespace Quicksilver
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
+                var heroControl = item as UserControlHeros;
 
-                foreach (var item2 in _heros._heros)
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._SourcesDextOffset] = barray[0];
+                            buf[hero._SourcesDextOffset] = barray[0];
                             return;
                         }
                     }
@@ -585,15 +585,15 @@ namespace Quicksilver
 
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
+                var heroControl = item as UserControlHeros;
 
-                foreach (var item2 in _heros._heros)
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._SourcesLuckOffset] = barray[0];
+                            buf[hero._SourcesLuckOffset] = barray[0];
                             return;
                         }
                     }
@@ -614,16 +614,16 @@ namespace Quicksilver
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
-                foreach (var item2 in _heros._heros)
+                var heroControl = item as UserControlHeros;
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
                             // The low byte goes at the offset and the high byte at the offset + 1.
-                            buf[item2._HPOffset] = barray[0];
-                            buf[item2._HPOffset + 1] = barray[1];
+                            buf[hero._HPOffset] = barray[0];
+                            buf[hero._HPOffset + 1] = barray[1];
 
 
                             return;
@@ -643,15 +643,15 @@ namespace Quicksilver
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
-                foreach (var item2 in _heros._heros)
+                var heroControl = item as UserControlHeros;
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._BaseHPOffset] = barray[0];
-                            buf[item2._BaseHPOffset + 1] = barray[1];
+                            buf[hero._BaseHPOffset] = barray[0];
+                            buf[hero._BaseHPOffset + 1] = barray[1];
                             return;
                         }
                     }
@@ -669,15 +669,15 @@ namespace Quicksilver
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
-                foreach (var item2 in _heros._heros)
+                var heroControl = item as UserControlHeros;
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._MaxHPOffset] = barray[0];
-                            buf[item2._MaxHPOffset + 1] = barray[1];
+                            buf[hero._MaxHPOffset] = barray[0];
+                            buf[hero._MaxHPOffset + 1] = barray[1];
                             return;
                         }
                     }
@@ -695,15 +695,15 @@ namespace Quicksilver
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
-                foreach (var item2 in _heros._heros)
+                var heroControl = item as UserControlHeros;
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._MPOffset] = barray[0];
-                            buf[item2._MPOffset + 1] = barray[1];
+                            buf[hero._MPOffset] = barray[0];
+                            buf[hero._MPOffset + 1] = barray[1];
                             return;
                         }
                     }
@@ -720,15 +720,15 @@ namespace Quicksilver
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
-                foreach (var item2 in _heros._heros)
+                var heroControl = item as UserControlHeros;
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._BaseMPOffset] = barray[0];
-                            buf[item2._BaseMPOffset + 1] = barray[1];
+                            buf[hero._BaseMPOffset] = barray[0];
+                            buf[hero._BaseMPOffset + 1] = barray[1];
                             return;
                         }
                     }
@@ -745,15 +745,15 @@ namespace Quicksilver
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
-                foreach (var item2 in _heros._heros)
+                var heroControl = item as UserControlHeros;
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._MaxMPOffset] = barray[0];
-                            buf[item2._MaxMPOffset + 1] = barray[1];
+                            buf[hero._MaxMPOffset] = barray[0];
+                            buf[hero._MaxMPOffset + 1] = barray[1];
                             return;
                         }
                     }
@@ -772,15 +772,15 @@ namespace Quicksilver
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
-                foreach (var item2 in _heros._heros)
+                var heroControl = item as UserControlHeros;
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._KillsOffset] = barray[0];
-                            buf[item2._KillsOffset + 1] = barray[1];
+                            buf[hero._KillsOffset] = barray[0];
+                            buf[hero._KillsOffset + 1] = barray[1];
                             return;
                         }
                     }
@@ -799,15 +799,15 @@ namespace Quicksilver
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
-                foreach (var item2 in _heros._heros)
+                var heroControl = item as UserControlHeros;
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._Limit11Offset] = barray[0];
-                            buf[item2._Limit11Offset + 1] = barray[1];
+                            buf[hero._Limit11Offset] = barray[0];
+                            buf[hero._Limit11Offset + 1] = barray[1];
                             return;
                         }
                     }
@@ -825,15 +825,15 @@ namespace Quicksilver
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
-                foreach (var item2 in _heros._heros)
+                var heroControl = item as UserControlHeros;
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._Limit21Offset] = barray[0];
-                            buf[item2._Limit21Offset + 1] = barray[1];
+                            buf[hero._Limit21Offset] = barray[0];
+                            buf[hero._Limit21Offset + 1] = barray[1];
                             return;
                         }
                     }
@@ -852,15 +852,15 @@ namespace Quicksilver
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
-                foreach (var item2 in _heros._heros)
+                var heroControl = item as UserControlHeros;
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._Limit31Offset] = barray[0];
-                            buf[item2._Limit31Offset + 1] = barray[1];
+                            buf[hero._Limit31Offset] = barray[0];
+                            buf[hero._Limit31Offset + 1] = barray[1];
                             return;
                         }
                     }
@@ -880,14 +880,14 @@ namespace Quicksilver
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
-                foreach (var item2 in _heros._heros)
+                var heroControl = item as UserControlHeros;
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._LimitlevelOffset] = barray[0];
+                            buf[hero._LimitlevelOffset] = barray[0];
                             return;
                         }
                     }
@@ -907,14 +907,14 @@ namespace Quicksilver
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
-                foreach (var item2 in _heros._heros)
+                var heroControl = item as UserControlHeros;
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._LimitBarOffset] = barray[0];
+                            buf[hero._LimitBarOffset] = barray[0];
                             return;
                         }
                     }
@@ -942,14 +942,14 @@ namespace Quicksilver
 
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
-                foreach (var item2 in _heros._heros)
+                var heroControl = item as UserControlHeros;
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._LevelProgressOffset] = barray[0];
+                            buf[hero._LevelProgressOffset] = barray[0];
                             return;
                         }
                     }
@@ -968,14 +968,14 @@ namespace Quicksilver
             byte[] barray = BitConverter.GetBytes(value);
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
-                foreach (var item2 in _heros._heros)
+                var heroControl = item as UserControlHeros;
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            buf[item2._LevelOffset] = barray[0];
+                            buf[hero._LevelOffset] = barray[0];
                             return;
                         }
                     }
@@ -1011,14 +1011,14 @@ namespace Quicksilver
         {
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
-                foreach (var item2 in _heros._heros)
+                var heroControl = item as UserControlHeros;
+                foreach (var hero in _heros._heros)
                 {
-                    if (item2.privateName == item1.Name)
+                    if (hero.privateName == heroControl.Name)
                     {
-                        if (item1.selected)
+                        if (heroControl.selected)
                         {
-                            Buffer.BlockCopy(barray, 0, buf, fieldOffset(item2), barray.Length);
+                            Buffer.BlockCopy(barray, 0, buf, fieldOffset(hero), barray.Length);
                             return;
                         }
                     }
@@ -1175,10 +1175,10 @@ namespace Quicksilver
 
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
-                if (item1.selected)
+                var heroControl = item as UserControlHeros;
+                if (heroControl.selected)
                 {
-                    int heroNumber = int.Parse(item1.Name);
+                    int heroNumber = int.Parse(heroControl.Name);
                     if (checkBox.Checked)
                     {
                         // Only 254 (checked) or 255 (unchecked) is ever stored, whatever the byte
@@ -1205,11 +1205,11 @@ namespace Quicksilver
 
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
+                var heroControl = item as UserControlHeros;
 
-                if (item1.selected)
+                if (heroControl.selected)
                 {
-                    int heroNumber = int.Parse(item1.Name);
+                    int heroNumber = int.Parse(heroControl.Name);
                     if (checkBox.Checked)
                     {
                         buf[_heros._heros[heroNumber].Fury_and_Sadness_Offset] |= (32);
@@ -1232,11 +1232,11 @@ namespace Quicksilver
 
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
+                var heroControl = item as UserControlHeros;
 
-                if (item1.selected)
+                if (heroControl.selected)
                 {
-                    int heroNumber = int.Parse(item1.Name);
+                    int heroNumber = int.Parse(heroControl.Name);
                     if (checkBox.Checked)
                     {
                         buf[_heros._heros[heroNumber].Fury_and_Sadness_Offset] |= (16);
@@ -1261,11 +1261,11 @@ namespace Quicksilver
 
             foreach (var item in HeroPanel.Controls)
             {
-                var item1 = item as UserControlHeros;
+                var heroControl = item as UserControlHeros;
 
-                if (item1.selected)
+                if (heroControl.selected)
                 {
-                    int heroNumber = int.Parse(item1.Name);
+                    int heroNumber = int.Parse(heroControl.Name);
 
                     if (checkBox.Checked)
                     {
@@ -1315,9 +1315,9 @@ namespace Quicksilver
 
             if (currentSelectedControlM != null)
             {
-                foreach (MateriaStruct item3 in _heros._materia)
+                foreach (MateriaStruct materia in _heros._materia)
                 {
-                    if (comboBoxMateria.Text == item3.Name)
+                    if (comboBoxMateria.Text == materia.Name)
                     {
                         if (checkBox.Checked)
                         {
@@ -1349,22 +1349,22 @@ namespace Quicksilver
                         }
                         // The code is stored after either branch, so the slot's first byte always
                         // names the materia picked in the combo.
-                        buf[adress] = (byte)item3.HexValue;
+                        buf[adress] = (byte)materia.HexValue;
 
                         // Same 24-bit rebuild as in Allto0_Click: 0x10, 0x37, 0x00 at + 1 to + 3
                         // give 14096 for the numeric control.
-                        byte B = buf[adress + 3];
-                        byte M = buf[adress + 2];
-                        byte S = buf[adress + 1];
+                        byte b3 = buf[adress + 3];
+                        byte b2 = buf[adress + 2];
+                        byte b1 = buf[adress + 1];
                         unchecked
                         {
 
                             int result = 0;
 
                             
-                        result |= B << 16;
-                        result |= M << 8;
-                        result |= S;
+                        result |= b3 << 16;
+                        result |= b2 << 8;
+                        result |= b1;
                         if (result > -1 && result < 16777216)
                             userControlNumUpDown1.Value = result;
                     }

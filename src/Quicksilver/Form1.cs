@@ -825,7 +825,7 @@ namespace Quicksilver
             // Writes the chosen weapon's byte into buf for the selected hero, then rebuilds that
             // weapon's slot icons from the materia bytes in buf.
             int h;
-            List<Image> contejner;
+            List<Image> icons;
             bool[] rels;
 
             // Finds the hero currently marked selected.
@@ -846,7 +846,7 @@ namespace Quicksilver
                             buf[_heros._heros[h]._weaponsOffset] = (byte)we.HexValue;
 
                             // A new icon list is built for each selection.
-                            contejner = new List<Image>();
+                            icons = new List<Image>();
                             // One entry per slot of the chosen weapon. For example, a MateriaCount
                             // of 3 reads slots 0, 1 and 2 from MateriaWaponOffset_01 to _03. Empty
                             // or unknown slots add null, which keeps every later slot in its
@@ -854,7 +854,7 @@ namespace Quicksilver
                             for (int index = 0; index < we.MateriaCount; index++)
                             {
                                 // Slot lookup goes through FindMateriasForWeapons.
-                                contejner.Add(FindMateriasForWeapons(index,h));
+                                icons.Add(FindMateriasForWeapons(index,h));
                             }
 
                             // Shows the weapon's description text.
@@ -862,7 +862,7 @@ namespace Quicksilver
                             // The four relationship flags are passed in fixed order, 1 to 4.
                             rels = new bool[] { we.Relationship_1, we.Relationship_2, we.Relationship_3, we.Relationship_4 };
                             // The weapon slots are shown in userControlMaterias1.
-                            userControlMaterias1.MateriaWeapons(contejner, rels);
+                            userControlMaterias1.MateriaWeapons(icons, rels);
                             
                             // Stops after the first weapon whose name matches.
                             break;
@@ -1095,7 +1095,7 @@ namespace Quicksilver
             // Works like the weapon handler, but uses the shared armor table, the armor offset,
             // FindMateriasForArmor and the second materia control.
             int h;
-            List<Image> contejner;
+            List<Image> icons;
             bool[] rels;
 
             // Finds the selected hero.
@@ -1115,13 +1115,13 @@ namespace Quicksilver
                             buf[_heros._heros[h]._armorOffset] = (byte)armor.HexValue;
 
                             // The icon list is rebuilt for each selection.
-                            contejner = new List<Image>();
+                            icons = new List<Image>();
                             // One icon per armor slot; empty or unknown slots add null to keep
                             // slot positions.
                             for (int index = 0; index < armor.MateriaCount; index++)
                             {
                                 // Slot lookup goes through FindMateriasForArmor.
-                                contejner.Add(FindMateriasForArmor(index, h));
+                                icons.Add(FindMateriasForArmor(index, h));
                             }
 
                             // Shows the armor's description text.
@@ -1130,7 +1130,7 @@ namespace Quicksilver
                             rels = new bool[] { armor.Relationship_1, armor.Relationship_2, armor.Relationship_3, armor.Relationship_4 };
                             // The armor slots are shown in userControlMaterias2, separate from the
                             // weapon slots.
-                            userControlMaterias2.MateriaArmor(contejner, rels);
+                            userControlMaterias2.MateriaArmor(icons, rels);
 
                             // Stops after the first armor whose name matches.
                             break;
