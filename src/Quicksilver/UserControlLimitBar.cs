@@ -14,7 +14,7 @@ namespace Quicksilver
     {
         public delegate void MethodContainer(int value);
 
-        MethodContainer mt;
+        MethodContainer valueChangedHandlers;
 
         private int _value;
 
@@ -71,17 +71,17 @@ namespace Quicksilver
                     textBox11.Text = value.ToString();
                     _value = value;
                 }
-                if (mt != null)
+                if (valueChangedHandlers != null)
                 {
-                    mt(_value);
+                    valueChangedHandlers(_value);
                 }
             }
         }
 
         public event MethodContainer valueChanged
         {
-            add { mt += value; }
-            remove { mt -= value; }
+            add { valueChangedHandlers += value; }
+            remove { valueChangedHandlers -= value; }
         }
 
         /// <summary>
@@ -141,8 +141,8 @@ namespace Quicksilver
 
         private void textBox11_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // 8 is the backspace character code, kept so digits can be deleted.
-            if (!char.IsDigit(e.KeyChar) && e.KeyChar != 8)
+            // Backspace is kept so digits can be deleted.
+            if (!char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back)
                 e.Handled = true;
         }
 

@@ -23,7 +23,7 @@ namespace Quicksilver
         /// Highlight panel behind the selected slot. It is null while nothing is highlighted and is
         /// created at the slot's position on the first click after a rebuild.
         /// </summary>
-        Panel p;
+        Panel highlight;
         /// <summary>
         /// Slot buttons of the current layout, in position order; index i is the button for img[i].
         /// </summary>
@@ -114,10 +114,10 @@ namespace Quicksilver
             // below as needed.
             this.Controls.Clear();
 
-            if (p != null)
+            if (highlight != null)
             {
-                p.Dispose();
-                p = null;
+                highlight.Dispose();
+                highlight = null;
             }
 
             foreach (var item in buttons)
@@ -175,8 +175,8 @@ namespace Quicksilver
                 }
             }
 
-            // Selecting the first slot creates the highlight directly, since p was disposed above,
-            // and reports slot 0 through onCount.
+            // Selecting the first slot creates the highlight directly, since the old one was
+            // disposed above, and reports slot 0 through onCount.
             roundButton_Click(buttons[0], null);
         }
 
@@ -188,10 +188,10 @@ namespace Quicksilver
         {
             this.Controls.Clear();
 
-            if (p != null)
+            if (highlight != null)
             {
-                p.Dispose();
-                p = null;
+                highlight.Dispose();
+                highlight = null;
             }
 
             foreach (var item in buttons)
@@ -273,15 +273,15 @@ namespace Quicksilver
             var y = button.Location.Y -3;
         
 
-            if (p == null)
+            if (highlight == null)
             {
-                p = new Panel();
-                p.BackColor = Color.RoyalBlue;
-                p.Size = new Size(36, 33);
-                p.Location = new Point(x, y);
-                this.Controls.Add(p);
+                highlight = new Panel();
+                highlight.BackColor = Color.RoyalBlue;
+                highlight.Size = new Size(36, 33);
+                highlight.Location = new Point(x, y);
+                this.Controls.Add(highlight);
                 // Sent to back so the buttons draw over it.
-                p.SendToBack();
+                highlight.SendToBack();
             }
             else
             {
@@ -289,14 +289,14 @@ namespace Quicksilver
                 // UI thread during the first ten steps. Example: from slot 0 (x 1) to slot 3 (x
                 // 109), d is 108 and each of those sleeps is (108 - i) / 30, which is 3 ms by
                 // integer division.
-                var c = p.Location.X;
+                var c = highlight.Location.X;
                 int d = x - c;
                 if (d > 0)
                 {
                     for (int i = 0; i <= d; i++)
                     {
                         var newX = i + c;
-                        p.Location = new Point(newX, y);
+                        highlight.Location = new Point(newX, y);
                         if (i < 10) { Thread.Sleep((d - i) / 30); }
 
                     }
@@ -309,7 +309,7 @@ namespace Quicksilver
                     for (int i = 0; i <= d; i++)
                     {
                         var newX = Math.Abs(i - c);
-                        p.Location = new Point(newX, y);
+                        highlight.Location = new Point(newX, y);
                         if (i < 10) { Thread.Sleep((d - i) / 30); }
                     }
                 }
@@ -317,7 +317,7 @@ namespace Quicksilver
 
             // Handlers get the slot's Tag, not its position in buttons, so armour slots report 8
             // and up.
-            mt((int)button.Tag, this);
+            onCountHandlers((int)button.Tag, this);
 
         }
 
@@ -343,22 +343,22 @@ namespace Quicksilver
         /// </summary>
         public void DeSelect()
         {
-            if (p != null)
+            if (highlight != null)
             {
-                p.Dispose();
-                p = null;
+                highlight.Dispose();
+                highlight = null;
             }
         }
 
         public delegate void MethodContainer(int selectedMateriaNumber, UserControlMaterias ucm);
-        MethodContainer mt;
+        MethodContainer onCountHandlers;
         /// <summary>
-        /// Wraps the private mt delegate, which roundButton_Click calls directly.
+        /// Wraps the private onCountHandlers delegate, which roundButton_Click calls directly.
         /// </summary>
         public event MethodContainer onCount
         {
-            add { mt += value; }
-            remove { mt -= value; }
+            add { onCountHandlers += value; }
+            remove { onCountHandlers -= value; }
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Quicksilver
     {
         public delegate void MethodContainer(int value);
 
-        MethodContainer mt;
+        MethodContainer valueChangedHandlers;
 
         public int Value
         {
@@ -21,8 +21,8 @@ namespace Quicksilver
 
         public event MethodContainer valueChanged
         {
-            add { mt += value; }
-            remove { mt -= value; }
+            add { valueChangedHandlers += value; }
+            remove { valueChangedHandlers -= value; }
         }
 
         public UserControlNumUpDown()
@@ -32,9 +32,9 @@ namespace Quicksilver
 
         private void numericUpDown1_ValueChanged(object sender, EventArgs e)
         {
-            if (mt != null)
+            if (valueChangedHandlers != null)
             {
-                mt(Value);
+                valueChangedHandlers(Value);
             }
         }
     }
