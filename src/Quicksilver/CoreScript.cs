@@ -17,7 +17,6 @@ namespace QuickSilver
         private bool _didBlockMenu;
         private bool _didStopPowers;
         private bool _initialized;
-        private bool _initLib;
         private bool _powersEnabled = true;
         private Vector3 _lastPosition;
         private bool _setProfileNull;

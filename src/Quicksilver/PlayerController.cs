@@ -37,8 +37,6 @@ namespace QuickSilver
         private bool _startedFalling;
         private float _subtitleTimer;
 
-        private float _camX;
-        private float _camY;
         private float _timescaleTracker;
         private float _timeWithoutSpeed;
 
