@@ -137,7 +137,7 @@ namespace QuickSilver
                 {
                     var finalSpeed = (_totalDistance / _totalTime);
                     UI.ShowSubtitle("You traveled " + finalSpeed +
-                                    " meters per second. That's Mach " + (finalSpeed / 343));
+                                    " meters per second. That's Mach " + (finalSpeed / SpeedsterHelper.SpeedOfSound));
                     _totalTime = 0f;
                     _totalDistance = 0f;
                 }

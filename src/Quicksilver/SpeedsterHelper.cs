@@ -11,7 +11,7 @@ namespace QuickSilver
     /// </summary>
     public static class SpeedsterHelper
     {
-        private const float SpeedOfSound = 343f;
+        internal const float SpeedOfSound = 343f;
 
         // The velocity a moveSpeed share of 1 gives: fast enough to pass the speed of sound.
         private const float TopSpeed = 400f;
