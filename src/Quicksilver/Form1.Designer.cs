@@ -1042,7 +1042,7 @@ namespace Quicksilver
             this.userControlMaterias1.Location = new System.Drawing.Point(90, 48);
             this.userControlMaterias1.Name = "userControlMaterias1";
             this.userControlMaterias1.Size = new System.Drawing.Size(288, 33);
-            this.userControlMaterias1.onCount += new Quicksilver.UserControlMaterias.MethodContainer(this.userControlMaterias1_onCount);
+            this.userControlMaterias1.slotClicked += new Quicksilver.UserControlMaterias.MethodContainer(this.userControlMaterias_slotClicked);
             // 
             // label33
             // 
@@ -1072,7 +1072,7 @@ namespace Quicksilver
             this.userControlMaterias2.Location = new System.Drawing.Point(90, 114);
             this.userControlMaterias2.Name = "userControlMaterias2";
             this.userControlMaterias2.Size = new System.Drawing.Size(288, 33);
-            this.userControlMaterias2.onCount += new Quicksilver.UserControlMaterias.MethodContainer(this.userControlMaterias1_onCount);
+            this.userControlMaterias2.slotClicked += new Quicksilver.UserControlMaterias.MethodContainer(this.userControlMaterias_slotClicked);
             // 
             // label34
             // 

@@ -29,7 +29,7 @@ namespace Quicksilver
         // The opened file's bytes and path, set by buttonOpenFile_Click.
         byte[] buf;
         string filename;
-        // Offset of the materia slot last clicked, set by userControlMaterias1_onCount.
+        // Offset of the materia slot last clicked, set by userControlMaterias_slotClicked.
         int adress;
         Limits limits;
         // The materia control whose slot was clicked last.
@@ -963,8 +963,8 @@ namespace Quicksilver
             // Returned when the slot byte matches no materia, or when the index is outside 0 to 7.
             return null;
         }        
-        //UserControlMaterias1 oncount event
-        private void userControlMaterias1_onCount(int selectedMateriaNumber, UserControlMaterias ucm)
+        //Either materia control's slotClicked event
+        private void userControlMaterias_slotClicked(int selectedMateriaNumber, UserControlMaterias ucm)
         {
             // Records which materia control reported the click and deselects the other one, so
             // only one slot is active across the weapon and armor controls.

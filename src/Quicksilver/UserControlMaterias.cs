@@ -3,7 +3,7 @@
  * pairs. A blue highlight panel slides to whichever slot is clicked. MateriaWeapons or
  * MateriaArmor rebuild the row from scratch, disposing the old buttons and highlight, and the
  * weapon layout then selects its first slot by itself. A click marks its button as selected, moves
- * the panel and raises onCount with the button's Tag. SetImage then writes a new picture into the
+ * the panel and raises slotClicked with the button's Tag. SetImage then writes a new picture into the
  * selected slot, and DeSelect removes the highlight.
  */
 using System;
@@ -176,12 +176,12 @@ namespace Quicksilver
             }
 
             // Selecting the first slot creates the highlight directly, since the old one was
-            // disposed above, and reports slot 0 through onCount.
+            // disposed above, and reports slot 0 through slotClicked.
             roundButton_Click(buttons[0], null);
         }
 
         /// <summary>
-        /// Same layout as MateriaWeapons, but Names and Tags run from 8, so onCount reports 8 for
+        /// Same layout as MateriaWeapons, but Names and Tags run from 8, so slotClicked reports 8 for
         /// the first armour slot. No slot is selected and no highlight shown until a click.
         /// </summary>
         public void MateriaArmor(List<Image> img, bool[] relationship)
@@ -317,7 +317,7 @@ namespace Quicksilver
 
             // Handlers get the slot's Tag, not its position in buttons, so armour slots report 8
             // and up.
-            onCountHandlers((int)button.Tag, this);
+            slotClickedHandlers((int)button.Tag, this);
 
         }
 
@@ -351,14 +351,14 @@ namespace Quicksilver
         }
 
         public delegate void MethodContainer(int selectedMateriaNumber, UserControlMaterias ucm);
-        MethodContainer onCountHandlers;
+        MethodContainer slotClickedHandlers;
         /// <summary>
-        /// Wraps the private onCountHandlers delegate, which roundButton_Click calls directly.
+        /// Wraps the private slotClickedHandlers delegate, which roundButton_Click calls directly.
         /// </summary>
-        public event MethodContainer onCount
+        public event MethodContainer slotClicked
         {
-            add { onCountHandlers += value; }
-            remove { onCountHandlers -= value; }
+            add { slotClickedHandlers += value; }
+            remove { slotClickedHandlers -= value; }
         }
     }
 }
